@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour.
+/// </summary>
+public class MyButton : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+        
+	}
+    
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+}
