@@ -387,7 +387,7 @@ public class AddPersonController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 				// The countdown pauses outside the Playing state and while help is shown.
-				if (GamePublic.currentState == GamePublic.States.Playing) {
+				if (GamePublic.currentState == GamePublic.GameState.GameRunning) {
 						if (!PlayGameController.isHelp) {
 								timeLeft -= Time.deltaTime;
 				

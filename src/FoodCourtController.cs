@@ -91,7 +91,7 @@ public class FoodCourtController : MonoBehaviour {
 
 		int totalIngredient =0;
 		int currentIngredient=0;
-		string [] food = GamePublic.bakeryFomula2();
+		string [] food = GamePublic.bakeryFomula2().ToArray();
 		foreach(string child in food){
 			int a1 = GamePublic.getUpgradeFor(Constants.FOOD_INGREDIENT,child);
 			currentIngredient += a1;
@@ -101,7 +101,7 @@ public class FoodCourtController : MonoBehaviour {
 		
 		int totalIngredientDrink =0;
 		int currentIngredientDrink=0;
-		string [] drink = GamePublic.getDrinkAll();
+		string [] drink = GamePublic.getDrinkAll().ToArray();
 		foreach(string child in drink){
 			int a1 = GamePublic.getUpgradeFor(Constants.FOOD_INGREDIENT,child);
 			currentIngredientDrink += a1;

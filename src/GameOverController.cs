@@ -55,6 +55,16 @@ public class GameOverController : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Shows the day's stars: the children Star1 to Star3 are active up to that count.
+	/// </summary>
+	public void updateScreenStar (int stars)
+	{
+		for (int i = 1; i <= 3; i++) {
+			transform.Find ("Star" + i).gameObject.SetActive (i <= stars);
+		}
+	}
+
+	/// <summary>
 	/// Grants whatever numberCoin and numberGem were last set by an openLevelUp method; calling
 	/// this before one of them has run grants zero.
 	/// </summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.UI;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms;
 using PlistCS;
 
 /// <summary>

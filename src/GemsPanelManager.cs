@@ -38,9 +38,6 @@ public class GemsPanelManager : MonoBehaviour {
 	}
 
 	public void closeDialog(){
-		if(GamePublic.isShopHelp){
-			GamePublic.isShopHelp = false;	
-		}       
 		 
 		  
 		  Debug.Log("HELPPPPPPPPPPPPPPPPPPPPPP:" + PlayGameController.isHelp);
@@ -49,6 +46,9 @@ public class GemsPanelManager : MonoBehaviour {
 					world.shopTutorial2.SetActive(false);
 					world.worldTutorial5.SetActive(true);
 	    }
+		if(GamePublic.isShopHelp){
+			GamePublic.isShopHelp = false;	
+		}       
 		
 		GamePublic.soundClick();  
 		if(GamePublic.currentState == GamePublic.GameState.GamePause){

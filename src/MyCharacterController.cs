@@ -647,7 +647,7 @@ public class MyCharacterController : MonoBehaviour
 	/// </summary>
 	void Update ()
     {
-        if (!isFreeze && GamePublic.currentState == PublicEnums.KitchenState.preparingLevel && PlayGameController.isHelp)
+        if (!isFreeze && GamePublic.currentState == GamePublic.GameState.GameRunning && PlayGameController.isHelp)
         {
             if (GamePublic.current_level == 0 && GamePublic.isTrashHelp == true){
                 Debug.Log("IS TRASHHHHHHHHHHHHHHHHHHHHHHHH");
@@ -664,7 +664,7 @@ public class MyCharacterController : MonoBehaviour
 				happyBar.value -= Time.deltaTime / totalWaitingTime;
 			}
         }
-        else if (!isFreeze && GamePublic.currentState == PublicEnums.KitchenState.preparingLevel && PlayGameController.isHelp == false && currentState != CharacterState.CharacterWalking)
+        else if (!isFreeze && GamePublic.currentState == GamePublic.GameState.GameRunning && PlayGameController.isHelp == false && currentState != CharacterState.CharacterWalking)
         {
             timeLeft -= Time.deltaTime;
             if (timeLeft <= 0)

@@ -2545,7 +2545,7 @@ public class PlayGameController : MonoBehaviour {
 			foreach (GameObject gObject in personArray){
 				if(gObject){
 					MyCharacterController character = gObject.GetComponent<MyCharacterController> ();
-					if (character.currentState == MyCharacterController.CharacterState.CharacterRequest ||
+					if (character.currentState == MyCharacterController.CharacterState.CharacterWaiting ||
 						character.currentState == MyCharacterController.CharacterState.CharacterWaiting1 ||
 						character.currentState == MyCharacterController.CharacterState.CharacterAngry1 ||
 						character.currentState == MyCharacterController.CharacterState.CharacterAngry2) {
@@ -2572,7 +2572,7 @@ public class PlayGameController : MonoBehaviour {
 				
 				if (personFreezze) {
 					MyCharacterController character = personFreezze.GetComponent<MyCharacterController> ();
-					if (character.currentState == MyCharacterController.CharacterState.CharacterRequest ||
+					if (character.currentState == MyCharacterController.CharacterState.CharacterWaiting ||
 						character.currentState == MyCharacterController.CharacterState.CharacterWaiting1 ||
 						character.currentState == MyCharacterController.CharacterState.CharacterAngry1 ||
 						character.currentState == MyCharacterController.CharacterState.CharacterAngry2) {

@@ -185,10 +185,10 @@ public class StagePanelController : MonoBehaviour
         GameObject textDay = GameObject.Find("nameDay");
 
         textDay.GetComponent<UILabel>().text = "LEVEL " + GamePublic.current_city;
-        progessBarStar.GetComponent<UISlider>().value = progessStar(GamePublic.getStarsByProfile());
+        progessBarStar.GetComponent<UISlider>().value = progessStar(GamePublic.getStarsByProfile(0));
 
         // The total is shown out of 30 stars.
-        totalStarLabel.text = GamePublic.getStarsByProfile() + "/30";
+        totalStarLabel.text = GamePublic.getStarsByProfile(0) + "/30";
     }
 
     /// <summary>

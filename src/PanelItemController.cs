@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Slide-up drink panel. It opens and closes the way StockPanelController does for the stock
+/// panel; DockItem holds its drink stations, each with an ItemManager.
+/// </summary>
+public class PanelItemController : MonoBehaviour
+{
+    public bool isExpand;
+    public GameObject[] DockItem;
+    float startY;
+    float endY;
+
+    void Start()
+    {
+        // Local Y positions for the collapsed and expanded panel.
+        startY = -770;
+        endY = -269.4f;
+        isExpand = false;
+    }
+
+    public void hiddenDialog()
+    {
+        isExpand = false;
+
+        TweenPosition animation = TweenPosition.Begin(gameObject, 0.3f, gameObject.transform.localPosition);
+        animation.to = new Vector3(gameObject.transform.localPosition.x, startY);
+    }
+
+    public void toggleDialog()
+    {
+        // Opens or closes only while the game is running.
+        if (GamePublic.currentState == GamePublic.GameState.GameRunning)
+        {
+            if (isExpand)
+            {
+                hiddenDialog();
+            }
+            else
+            {
+                isExpand = true;
+
+                TweenPosition animation = TweenPosition.Begin(gameObject, 0.3f, gameObject.transform.localPosition);
+                animation.to = new Vector3(gameObject.transform.localPosition.x, endY);
+            }
+        }
+    }
+}
