@@ -67,6 +67,13 @@ public class UM_InAppPurchaseManager : SA_Singleton<UM_InAppPurchaseManager>
 		Finish(productId, true);
 	}
 
+	// Host.Reset: a fresh start has no listeners.
+	internal static void clearListeners()
+	{
+		OnBillingConnectFinishedAction = null;
+		OnPurchaseFlowFinishedAction = null;
+	}
+
 	static void Finish(string productId, bool paid)
 	{
 		if (OnPurchaseFlowFinishedAction != null)

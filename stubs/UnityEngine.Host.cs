@@ -35,6 +35,9 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			// as at the end of a run: every object goes, with OnDisable and OnDestroy, and no plug-in keeps a listener
+			foreach (GameObject g in Engine.SceneObjects().Where(g => g.transform.parent == null)) Engine.DestroyNow(g);
+			UM_InAppPurchaseManager.clearListeners();
 			foreach (Component c in Engine.objects.SelectMany(g => g.comps)) c.destroyed = c.gameObject.destroyed = true;
 			Engine.objects.Clear();
 			Engine.destroyQueue.Clear();
