@@ -30,14 +30,14 @@ public class PaidMoney : MonoBehaviour {
 	} 
 
 	void Update () {
-		// While the auto-pickup flag stays set, this runs every frame, so the seat removal and the
-		// tween start again each frame until the object is destroyed.
+		// The auto pick-up starts one flight; the coin then stops updating, so it is credited once.
 		if(GamePublic.PICK_UP_MONEY_AFTER_2_SECOND){
 			PlayGameController playControler = GameObject.Find ("PlayGameController").gameObject.GetComponent<PlayGameController>();
 			playControler.RemovePaidMoney(characterPos,true);
 
 			anim.SetTrigger("toaSang");
 			gameObject.transform.DOLocalMove(new Vector2(-240,340),0.5f).OnPlay(coinsBayLen).OnComplete(destroyMoney);
+			enabled = false;
 		}
 	}
 
@@ -87,6 +87,7 @@ public class PaidMoney : MonoBehaviour {
 			playControler.RemovePaidMoney(characterPos,true);
 			anim.SetTrigger("toaSang");
 			gameObject.transform.DOLocalMove(new Vector2(-245,344),0.5f).OnPlay(coinsBayLen).OnComplete(destroyMoney);
+			enabled = false;
 		}
 	}
 
