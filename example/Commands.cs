@@ -43,7 +43,7 @@ public static class Commands
 					wait(float.Parse(a[1], CultureInfo.InvariantCulture));
 					break;
 				case "click":
-					click(find(a[1]), a.Count > 3 ? a[2] : null, a.Count > 3 ? a[3] : null);
+					click(find(a[1]), a.Count > 3 ? a[2] : null, a.Count > 3 ? a[3] : null, a.Count > 4 ? a[4] : null);
 					Host.Frame(step);
 					break;
 				case "tap":
@@ -86,10 +86,10 @@ public static class Commands
 	/// <summary>
 	/// Sets UIButton.current, runs the button's onClick and sends OnClick, as NGUI does for a
 	/// click. A disabled button does nothing. Where an unwritten scene or prefab would wire the
-	/// handler, TARGET (a component class on the button or its parents, a path, or an object named
-	/// after it) and METHOD name it.
+	/// handler, TARGET (a component class on the button or its parents, or an object named after
+	/// it; or a class whose static METHOD it is) and METHOD name it, with an optional argument.
 	/// </summary>
-	public static void click(GameObject go, string target, string method)
+	public static void click(GameObject go, string target, string method, string argument = null)
 	{
 		UIButton button = go.GetComponent<UIButton>();
 		if (button != null && !button.isEnabled)
@@ -105,8 +105,12 @@ public static class Commands
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		if (method != null)
 		{
-			Component handler = component(go, target);
-			object result = handler.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(handler, null);
+			Type type = typeof(GamePublic).Assembly.GetType(target);
+			MethodInfo m = type?.GetMethod(method, BindingFlags.Static | BindingFlags.Public);
+			Component handler = m != null ? null : component(go, target);
+			m = m ?? handler.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			object[] args = argument == null ? null : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+			object result = m.Invoke(handler, args);
 			if (result is IEnumerator routine)
 			{
 				((MonoBehaviour)handler).StartCoroutine(routine);

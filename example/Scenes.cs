@@ -169,6 +169,7 @@ public static class Scenes
 		MenuItemManager items = add(null, "MenuItemManager").AddComponent<MenuItemManager>();
 		button(panel, "playButton", 0, -300, items, "gotoMenu");
 		button(panel, "ShopButton", -500, -300, add(panel, "Shop").AddComponent<ShopButtonManager>(), "openShopPanel");
+		button(panel, "MyRestaurantButton", -300, -300, add(panel, "MyRestaurant").AddComponent<MyRestaurantButtonManager>(), "openMyRestaurant");
 		GameObject topBar = add(panel, "TopBar");
 		CoinPanelManager coins = topBar.AddComponent<CoinPanelManager>();
 		button(topBar, "CoinButton", -400, 320, coins, "showCoin");

@@ -974,7 +974,7 @@ public static  void showCustomRate(int indexGameover)
     public static string convertTimeToHumanReading(float timeLeft)
     {
         string minutes = Mathf.Floor(timeLeft / 60).ToString("00");
-        string seconds = (timeLeft % 60).ToString("00");
+        string seconds = Mathf.Floor(timeLeft % 60).ToString("00");
         return (minutes + ":" + seconds);
     }
 

@@ -155,6 +155,10 @@ public class MenuController : MonoBehaviour {
 		// Loads an ad before leaving the menu; the interstitial was already started and loaded at
 		// the top of Start.
 		GamePublic.preloadAd ();
+		// Reminders are scheduled once a run, with the times of the cached config.
+		if (!GamePublic.isLoadNotification) {
+			GamePublic.localNotifyMessage ();
+		}
     }
 
 	void Awake () {

@@ -23,6 +23,7 @@ public abstract class Scene : IDisposable
 		{
 			field.SetValue(null, value);
 		}
+		GamePublic.urlratting = "file://" + Path.Combine(saves, "no-rating.plist");
 		Commands.start(saves);
 	}
 
