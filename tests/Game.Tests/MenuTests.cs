@@ -106,21 +106,27 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void remindersUseTheConfiguredTimesAndARandomMessage()
+	public void menuSchedulesRemindersOnceARunWithTheConfiguredTimesAndARandomMessage()
 	{
 		AndroidNotificationManager.scheduled.Clear();
 		ES2.Save<string>(plist(), key + "Ratting");
-		GamePublic.localNotifyMessage();
+		run("wait 0.02", "load Menu", "wait 0.02", "click \"UI Root\" GamePublic settingNotification 9");
+		Assert.Equal(new[] { 120, 300, 5 }, AndroidNotificationManager.scheduled.Select(n => n.time));
+		Assert.Equal(9, AndroidNotificationManager.scheduled.Last().id);
+		Assert.All(AndroidNotificationManager.scheduled, n => Assert.Contains(n.message, GamePublic.localNotify));
+	}
+
+	[Fact]
+	public void reminderTimesAreInDaysUnlessTheConfigTestsInMinutes()
+	{
+		AndroidNotificationManager.scheduled.Clear();
 		ES2.Save<string>(plist(testMode: "NO"), key + "Ratting");
 		GamePublic.localNotifyMessage();
 		ES2.Delete(key + "Ratting");
 		GamePublic.localNotifyMessage();
-		GamePublic.settingNotification(9);
 		int day = 86400;
-		Assert.Equal(new[] { 120, 300, day, 2 * day, 3 * day, day, 3 * day, 7 * day, 14 * day, 30 * day, 40 * day, 50 * day, 5 },
+		Assert.Equal(new[] { day, 2 * day, 3 * day, day, 3 * day, 7 * day, 14 * day, 30 * day, 40 * day, 50 * day },
 			AndroidNotificationManager.scheduled.Select(n => n.time));
-		Assert.Equal(9, AndroidNotificationManager.scheduled.Last().id);
-		Assert.All(AndroidNotificationManager.scheduled, n => Assert.Contains(n.message, GamePublic.localNotify));
 	}
 
 	[Fact]
