@@ -100,6 +100,7 @@ public static class Prefabs
 		prefab("ConfirmPopup", "Untagged").AddComponent<ConfirmPopupControler>();
 		prefab("PopUp100Coins", "Untagged").AddComponent<PopUpCoinGemFree>();
 		prefab("Startpacker", "Untagged").AddComponent<StartedPackController>();
+		prefab("Mission5", "Untagged").AddComponent<DiaLogController>();
 
 		GameObject gameOver = prefab("GameOverPrefab", "Untagged");
 		GameOverController results = gameOver.AddComponent<GameOverController>();

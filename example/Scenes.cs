@@ -240,6 +240,7 @@ public static class Scenes
 		play.cartButton = button(panel, "CartButton", -560, 20, play, "showPanelItem");
 		play.drinkButton = button(panel, "DrinkButton", -560, -60, play, "showPanelItem");
 		button(panel, "StockButton", -560, 100, play, "showPanelItem");
+		button(panel, "MissionButton", -100, 320, add(panel, "TopBar").AddComponent<CoinPanelManager>(), "showMission");
 		play.personArray = new GameObject[0];
 		play.bakeryFomulaObsject = new GameObject[0];
 
@@ -309,10 +310,11 @@ public static class Scenes
 
 		// tutorial steps
 		play.helpObject = add(panel, "Help", 0, 0, "Help");
-		play.stepsHelpArray = steps(play.helpObject, "step", 20);
-		play.stepsHelpArrayDayTwo = steps(play.helpObject, "dayTwo", 5);
-		play.stepsHelpArrayDayThree = steps(play.helpObject, "dayThree", 3);
-		play.stepsHelpArrayDayFour = steps(play.helpObject, "dayFour", 3);
+		GameObject steps = add(panel, "Steps");
+		play.stepsHelpArray = Scenes.steps(steps, "step", 20);
+		play.stepsHelpArrayDayTwo = Scenes.steps(steps, "dayTwo", 5);
+		play.stepsHelpArrayDayThree = Scenes.steps(steps, "dayThree", 3);
+		play.stepsHelpArrayDayFour = Scenes.steps(steps, "dayFour", 3);
 		play.helpContainer = add(panel, "helpContainer");
 		play.nextButton = button(panel, "nextButton", 0, 200, play, "nextButtonHelpDayTwo");
 		play.nextButton.SetActive(false);

@@ -11,7 +11,7 @@ public class DayTests : Scene
 
 	static void day(int city, int level) => run("set GamePublic.current_city " + city, "set GamePublic.current_level " + level, "load GamePlay", "wait 1");
 
-	static bool shown(string path) => find(panel + "Help/" + path).activeSelf;
+	static bool shown(string path) => find(panel + "Steps/" + path).activeSelf;
 
 	[Fact]
 	public void aDayShowsItsGoalYesStartsTheClockAndTheGrantIsPaidOnce()
