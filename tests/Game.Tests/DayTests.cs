@@ -119,4 +119,17 @@ public class DayTests : Scene
 		Assert.Null(GameObject.Find(panel + "PopupReward5Gems(Clone)"));
 		Assert.Equal(gems + 5, GamePublic.getGems());
 	}
+
+	[Fact]
+	public void theThirdDayTutorialTeachesTheStockPanelStepByStep()
+	{
+		day(1, 2);
+		run("wait 1", "click \"" + panel + "StockPanel/BigDockItem/Buy3\"");
+		Assert.True(shown("dayThree0"));
+		run("click \"" + panel + "StockButton\"", "click \"" + panel + "StockPanel/DockItem1\"");
+		Assert.True(shown("dayThree2"));
+		run("click \"" + panel + "StockPanel/BigDockItem/Buy3\"", "wait 2");
+		Assert.False(PlayGameController.isHelp);
+		Assert.False(shown("dayThree2"));
+	}
 }
