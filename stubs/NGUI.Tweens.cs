@@ -40,21 +40,12 @@ public abstract class UITweener : MonoBehaviour
 
 	public void AddOnFinished(EventDelegate.Callback del) => EventDelegate.Add(onFinished, del);
 	public void AddOnFinished(EventDelegate del) => EventDelegate.Add(onFinished, del);
-	public void RemoveOnFinished(EventDelegate del) => EventDelegate.Remove(onFinished, del);
 
-	public void PlayForward() => Play(true);
 	public void PlayReverse() => Play(false);
 	public void Play(bool forward)
 	{
 		direction = forward ? 1 : -1;
 		enabled = true;
-	}
-
-	public void ResetToBeginning()
-	{
-		begun = false;
-		factor = direction > 0 ? 0 : 1;
-		Sample(factor);
 	}
 
 	// Reuses the tween of that kind on the object (or adds one) and restarts it; with no duration it jumps to the end.

@@ -20,13 +20,9 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1;
-		public bool mute, loop, playOnAwake = true;
 		public bool isPlaying { get; private set; }
 		public void Play() => isPlaying = true;
 		public void Pause() => isPlaying = false;
-		public void Stop() => isPlaying = false;
 	}
 
 	public static class AudioListener

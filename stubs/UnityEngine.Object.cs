@@ -63,7 +63,6 @@ namespace UnityEngine
 		public bool activeSelf => active;
 		public bool activeInHierarchy => !destroyed && inScene && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		internal bool Lenient => lenient || transform.parent != null && transform.parent.gameObject.Lenient;
-		public bool CompareTag(string t) => tag == t;
 
 		public void SetActive(bool value)
 		{
@@ -138,7 +137,6 @@ namespace UnityEngine
 		public Transform transform => go?.transform;
 		public override string name { get => go?.name; set => go.name = value; }
 		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string t) => go.tag == t;
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(Type type) => go.GetComponent(type);
 		public Component GetComponent(string type) => go.GetComponent(type);
@@ -245,16 +243,9 @@ namespace UnityEngine
 			Engine.Step(c);
 			return c;
 		}
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in Engine.coroutines) if (c.owner == this && c.stack.Contains(routine)) c.done = true; }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 
 		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, time = Time.time + time });
-		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.target == this);
-		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
-		public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.target == this && i.method == methodName);
 
-		public static void print(object message) => Debug.Log(message);
 	}
 
 	public class YieldInstruction { }
