@@ -55,6 +55,12 @@ public static class Commands
 					Host.Frame(step);
 					break;
 				case "send":
+					// a plug-in's callback: AppLovin's is the one that the scripts implement
+					if (a[2] != "onAppLovinEventReceived")
+					{
+						Console.WriteLine("send: " + a[2] + " is not a plug-in's callback");
+						break;
+					}
 					find(a[1]).SendMessage(a[2], a.Count > 3 ? a[3] : null, SendMessageOptions.DontRequireReceiver);
 					Host.Frame(step);
 					break;
@@ -85,16 +91,24 @@ public static class Commands
 
 	/// <summary>
 	/// Sets UIButton.current, runs the button's onClick and sends OnClick, as NGUI does for a
-	/// click. A disabled button does nothing. Where an unwritten scene or prefab would wire the
-	/// handler, TARGET (a component class on the button or its parents, or an object named after
-	/// it; or a class whose static METHOD it is) and METHOD name it, with an optional argument.
+	/// click. A disabled button or one that is not shown does nothing. Where an unwritten scene or
+	/// prefab would wire the handler, TARGET (a component class on the button or its parents, or
+	/// an object named after it) and METHOD, a public instance method, name it, with an optional
+	/// argument.
 	/// </summary>
 	public static void click(GameObject go, string target, string method, string argument = null)
 	{
 		UIButton button = go.GetComponent<UIButton>();
-		if (button != null && !button.isEnabled)
+		if (button != null && !button.isEnabled || !go.activeInHierarchy)
 		{
-			Console.WriteLine("click: " + go.name + " is disabled");
+			Console.WriteLine("click: " + go.name + " is " + (go.activeInHierarchy ? "disabled" : "not shown"));
+			return;
+		}
+		Component handler = method != null ? component(go, target) : null;
+		MethodInfo m = handler?.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
+		if (method != null && m == null)
+		{
+			Console.WriteLine("click: " + target + " has no public method " + method);
 			return;
 		}
 		UIButton.current = button;
@@ -103,12 +117,8 @@ public static class Commands
 			EventDelegate.Execute(button.onClick);
 		}
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		if (method != null)
+		if (m != null)
 		{
-			Type type = typeof(GamePublic).Assembly.GetType(target);
-			MethodInfo m = type?.GetMethod(method, BindingFlags.Static | BindingFlags.Public);
-			Component handler = m != null ? null : component(go, target);
-			m = m ?? handler.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			object[] args = argument == null ? null : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 			object result = m.Invoke(handler, args);
 			if (result is IEnumerator routine)
@@ -173,13 +183,18 @@ public static class Commands
 		return new Vector2(centre.x, centre.y);
 	}
 
-	/// <summary>Sets a static field, such as GamePublic.urlratting.</summary>
+	/// <summary>Sets a public static field, such as GamePublic.urlratting.</summary>
 	public static void set(string classField, string value)
 	{
 		int dot = classField.LastIndexOf('.');
 		string className = classField.Substring(0, dot);
 		Type type = AppDomain.CurrentDomain.GetAssemblies().Select(x => x.GetType(className)).FirstOrDefault(t => t != null);
-		FieldInfo field = type.GetField(classField.Substring(dot + 1), BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+		FieldInfo field = type?.GetField(classField.Substring(dot + 1), BindingFlags.Static | BindingFlags.Public);
+		if (field == null)
+		{
+			Console.WriteLine("set: no public static field " + classField);
+			return;
+		}
 		Type ft = field.FieldType;
 		field.SetValue(null, ft.IsEnum ? Enum.Parse(ft, value) : Convert.ChangeType(value, ft, CultureInfo.InvariantCulture));
 	}

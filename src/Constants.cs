@@ -44,7 +44,8 @@ public class Constants
     public static string TAG_MISSON_COLLECT = "?tag=TAG_MISSON_COLLECT";
     public static string CURRENT_DAY_UNLOCKED = "?tag=CURRENT_DAY_UNLOCKED";
     public static string LEVEL_x_OPEN = "?tag=LEVEL_x_OPEN";
-    public static string REMOVE_ADS = "?tag=REMOVE_ADS";
+    // const: no setting may point the ad-removal flag, which only a paid purchase saves, at another key
+    public const string REMOVE_ADS = "?tag=REMOVE_ADS";
 
     /// <summary>
     /// Type prefix of GamePublic.addUpgradeFor / getUpgradeFor for ingredients and drinks.

@@ -61,8 +61,8 @@ public class UM_InAppPurchaseManager : SA_Singleton<UM_InAppPurchaseManager>
 		Finish(productId, false);
 	}
 
-	/// <summary>Only a test's own call: finishes a purchase of the product as paid.</summary>
-	public void raisePaidResultForTest(string productId)
+	/// <summary>Only a test's own call (internal, seen by the tests alone; static, so no message reaches it): finishes a purchase of the product as paid.</summary>
+	internal static void raisePaidResultForTest(string productId)
 	{
 		Finish(productId, true);
 	}

@@ -110,7 +110,8 @@ public class MenuTests : Scene
 	{
 		AndroidNotificationManager.scheduled.Clear();
 		ES2.Save<string>(plist(), key + "Ratting");
-		run("wait 0.02", "load Menu", "wait 0.02", "click \"UI Root\" GamePublic settingNotification 9");
+		run("wait 0.02", "load Menu", "wait 0.02");
+		GamePublic.settingNotification(9);
 		Assert.Equal(new[] { 120, 300, 5 }, AndroidNotificationManager.scheduled.Select(n => n.time));
 		Assert.Equal(9, AndroidNotificationManager.scheduled.Last().id);
 		Assert.All(AndroidNotificationManager.scheduled, n => Assert.Contains(n.message, GamePublic.localNotify));

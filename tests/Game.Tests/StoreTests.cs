@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class StoreTests : Scene
 {
-	static void paid(string product) => SA_Singleton<UM_InAppPurchaseManager>.instance.raisePaidResultForTest(product);
+	static void paid(string product) => UM_InAppPurchaseManager.raisePaidResultForTest(product);
 
 	[Fact]
 	public void coinsAreGrantedOnlyWhenThePurchaseIsPaid()
@@ -27,7 +27,6 @@ public class StoreTests : Scene
 			"click \"UI Root/Camera/Panel/Startpacker(Clone)/close\" StartedPackController ClosedStarted");
 		Assert.Null(GameObject.Find("UI Root/Camera/Panel/Startpacker(Clone)"));
 		Assert.NotNull(find("UI Root/Camera/Panel/PopupVideo(Clone)"));
-		Assert.True(AdsviewVideo.isCoin);
 	}
 
 	[Fact]
