@@ -107,6 +107,11 @@ public static class Prefabs
 		results.gameObjLevelUp = Scenes.add(gameOver, "levelUp");
 		Scenes.add(results.gameObjLevelUp, "0");
 		Scenes.add(results.gameObjLevelUp, "win").AddComponent<Animator>();
+		results.reachLevelTop = Scenes.label(results.gameObjLevelUp, "reachLevelTop");
+		results.reachLevel = Scenes.label(results.gameObjLevelUp, "reachLevel");
+		results.collectCoin = Scenes.label(results.gameObjLevelUp, "collectCoin");
+		results.collectGem = Scenes.label(results.gameObjLevelUp, "collectGem");
+		Scenes.button(results.gameObjLevelUp, "collect", 0, -200, results, "collectCoinGem");
 		results.gameObjLevelUp.SetActive(false);
 
 		GameObject stage = prefab("StagePanel", "Untagged");

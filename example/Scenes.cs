@@ -292,6 +292,7 @@ public static class Scenes
 		// the drink panel, collapsed below the screen
 		GameObject drinkPanel = add(panel, "DrinkPanel", 0, -770);
 		play.drinkPanel = drinkPanel.AddComponent<PanelItemController>();
+		play.drinkPanel.playGameController = play;
 		play.drinkPanel.DockItem = new GameObject[drinks.Length];
 		for (int i = 0; i < drinks.Length; i++)
 		{

@@ -2,12 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// Slide-up drink panel. It opens and closes the way StockPanelController does for the stock
-/// panel; DockItem holds its drink stations, each with an ItemManager.
+/// panel; DockItem holds its drink stations, each with an ItemManager. Opening it at step 9 of
+/// the day-two tutorial advances that tutorial, as the stock panel does for day three.
 /// </summary>
 public class PanelItemController : MonoBehaviour
 {
     public bool isExpand;
     public GameObject[] DockItem;
+    public PlayGameController playGameController;
     float startY;
     float endY;
 
@@ -42,6 +44,11 @@ public class PanelItemController : MonoBehaviour
 
                 TweenPosition animation = TweenPosition.Begin(gameObject, 0.3f, gameObject.transform.localPosition);
                 animation.to = new Vector3(gameObject.transform.localPosition.x, endY);
+
+                if (PlayGameController.isHelp && GamePublic.current_level == 1 && playGameController.helpb == 9)
+                {
+                    playGameController.nextHelpDayTwo();
+                }
             }
         }
     }

@@ -1536,6 +1536,7 @@ public class PlayGameController : MonoBehaviour {
 			GamePublic.addObjectMission (Constants.TAG_NUMBER_DAY_3_STARS_LEVEL1, 1);
 		}
 		buy.updateXP ();
+		gameOverScript.openLevelUpNew (buy.totalStarAllLevel);
 		gameOverScript.updateScreenStar (starNuber);
         // This unlocks the following day under the same key scheme, shifted by one. Finishing city
         // 1, day 4 writes "lastDayUnlock15" + profile. The flag is only ever set to true.

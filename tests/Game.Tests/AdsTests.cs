@@ -4,16 +4,17 @@ using UnityEngine;
 public class AdsTests : Scene
 {
 	[Fact]
-	public void approvedRewardOpensTheFreePopupAndInterstitialsPauseTheGame()
+	public void approvedRewardPaysAGemOrAfterTheCoinOfferCoinsAndInterstitialsPauseTheGame()
 	{
+		string reward = "send ApplovinDelegate onAppLovinEventReceived REWARDAPPROVEDINFO";
 		string collect = "click \"UI Root/Camera/Panel/PopUp100Coins(Clone)/button\" PopUpCoinGemFree Collect";
-		run("set WorldSceneController.is100FreeCoins True", "load WorldScene", "wait 0.1",
-			"send ApplovinDelegate onAppLovinEventReceived REWARDAPPROVEDINFO");
+		run("load WorldScene", "wait 0.1", reward);
 		Assert.Equal(GamePublic.GameState.GamePause, GamePublic.currentState);
 		run(collect);
-		Assert.Equal((100L, 0L), (GamePublic.getCoins(), GamePublic.getGems()));
+		Assert.Equal((0L, 1L), (GamePublic.getCoins(), GamePublic.getGems()));
 		Assert.Null(GameObject.Find("UI Root/Camera/Panel/PopUp100Coins(Clone)"));
-		run("set WorldSceneController.is100FreeCoins False", "send ApplovinDelegate onAppLovinEventReceived REWARDAPPROVEDINFO", collect);
+		run("click \"UI Root/Camera/Panel/ClockStartPacker/StartPack\"",
+			"click \"UI Root/Camera/Panel/Startpacker(Clone)/close\" StartedPackController ClosedStarted", reward, collect);
 		Assert.Equal((100L, 1L), (GamePublic.getCoins(), GamePublic.getGems()));
 		run("send Applovin onAppLovinEventReceived DISPLAYEDINTER");
 		Assert.Equal(GamePublic.GameState.GamePause, GamePublic.currentState);

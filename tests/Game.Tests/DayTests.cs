@@ -90,6 +90,31 @@ public class DayTests : Scene
 	}
 
 	[Fact]
+	public void theSecondDayTutorialMovesOnWithTheDrinkPanelAndEndsWithAServedDrink()
+	{
+		day(1, 1);
+		run("click \"" + panel + "MissionButton\"", "click \"" + panel + "Mission5(Clone)\" DiaLogController closeDialog");
+		for (int i = 0; i < 4; i++)
+		{
+			run("click \"" + panel + "nextButton\"");
+		}
+		run("wait 8", "tap \"" + customer + "\"", "wait 3");
+		foreach (string item in new[] { "Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce" })
+		{
+			run("drag \"" + panel + item + "\" \"" + panel + "khay\"");
+		}
+		run("drag \"" + panel + "objectContain\" \"" + customer + "\"", "wait 8");
+		Assert.True(shown("step9"));
+		run("click \"" + panel + "DrinkButton\"");
+		Assert.True(shown("step10"));
+		run("click \"" + panel + "DrinkPanel/DockItem3\"", "wait 2", "drag \"" + panel + "DrinkPanel/DockItem3\" \"" + customer + "\"", "wait 3");
+		Assert.False(PlayGameController.isHelp);
+		string time = text(panel + "timeLabel");
+		run("wait 3");
+		Assert.NotEqual(time, text(panel + "timeLabel"));
+	}
+
+	[Fact]
 	public void theFourthDayTutorialTeachesFreezeFastMakerThenRestockInThatOrder()
 	{
 		day(1, 3);

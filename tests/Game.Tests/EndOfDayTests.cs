@@ -42,12 +42,30 @@ public class EndOfDayTests : Scene
 		Assert.True(ES2.Load<bool>(key("lastDayUnlock", 22)));
 		run("click \"" + over + "nextButton\" GameOverController nextLevel");
 		Assert.Equal(new[] { "box-0star", "box-2star", "box-0star", "box-lock" }, Enumerable.Range(0, 4).Select(box));
-		find(over.TrimEnd('/')).GetComponent<GameOverController>().openLevelUp(6);
-		run("click \"" + over + "levelUp/collect\" GameOverController collectCoinGem");
-		Assert.Equal((520L, 5L), (GamePublic.getCoins(), GamePublic.getGems()));
 		run("click \"" + over + "restart\" GameOverController onRestart");
 		Assert.Equal("GamePlay", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("GameOverPrefab(Clone)"));
+	}
+
+	[Fact]
+	public void aServedDayThatLiftsTheXpLevelOpensItsRewardOnce()
+	{
+		const string panel = "UI Root/Camera/Panel/";
+		ES2.Save<int>(3, GamePublic.sceneObjectFile + "?tag=totalStar11");
+		ES2.Save<int>(2, GamePublic.sceneObjectFile + "?tag=totalStar12");
+		UnityEngine.Random.InitState(5);
+		run("set GamePublic.current_level 5", "load GamePlay", "wait 9", "tap \"" + panel + "Character1(Clone)\"", "wait 3");
+		foreach (string item in new[] { "Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce" })
+		{
+			run("drag \"" + panel + item + "\" \"" + panel + "khay\"");
+		}
+		run("drag \"" + panel + "objectContain\" \"" + panel + "Character1(Clone)\"", "wait 5", "tap \"" + panel + "PaidMoney(Clone)\"", "wait 200");
+		string[] labels = { "Served", "Tips", "totalMoney", "levelUp/reachLevel", "levelUp/collectCoin", "levelUp/collectGem" };
+		Assert.Equal(new[] { "1", "1", "18", "LEVEL 2", "200", "2" }, labels.Select(l => text(over + l)));
+		run("click \"" + over + "levelUp/collect\"");
+		Assert.Equal((218L, 2L), (GamePublic.getCoins(), GamePublic.getGems()));
+		find(over.TrimEnd('/')).GetComponent<GameOverController>().openLevelUpNew(7);
+		Assert.False(find(over + "levelUp").activeSelf);
 	}
 
 	[Fact]
