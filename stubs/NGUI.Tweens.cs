@@ -4,14 +4,11 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public static UITweener current;
 	public float delay, duration = 1;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float factor, startTime;
 	int direction = 1;
 	bool begun;
-
-	public float tweenFactor => factor;
 
 	// The first update only starts the clock (and the delay); the value then moves linearly from "from" to "to".
 	void Update()
@@ -30,16 +27,12 @@ public abstract class UITweener : MonoBehaviour
 		Sample(factor);
 		if (!finished) return;
 		enabled = false;
-		UITweener before = current;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = before;
 	}
 
 	protected abstract void Sample(float f);
 
 	public void AddOnFinished(EventDelegate.Callback del) => EventDelegate.Add(onFinished, del);
-	public void AddOnFinished(EventDelegate del) => EventDelegate.Add(onFinished, del);
 
 	public void PlayReverse() => Play(false);
 	public void Play(bool forward)

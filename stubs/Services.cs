@@ -63,16 +63,13 @@ namespace Facebook.Unity
 {
 	public static class FB
 	{
-		public class Purchase { public float amount; public string currency; public Dictionary<string, object> parameters; }
 		public class Share { public Uri contentURL; public string contentTitle, contentDescription; public Uri photoURL; }
 
-		public static readonly List<Purchase> loggedPurchases = new List<Purchase>();
 		public static readonly List<Share> sharedLinks = new List<Share>();
 
 		public static void LogPurchase(float amount, string currency, Dictionary<string, object> parameters)
 		{
 			Console.WriteLine("FB.LogPurchase " + amount + " " + currency);
-			loggedPurchases.Add(new Purchase { amount = amount, currency = currency, parameters = parameters });
 		}
 
 		// No callback: the game gives nothing for a share.

@@ -16,10 +16,8 @@ namespace UnityEngine
 		public static void Frame(float deltaTime)
 		{
 			Time.frameCount++;
-			Time.unscaledDeltaTime = deltaTime;
-			Time.deltaTime = deltaTime * Time.timeScale;
+			Time.deltaTime = deltaTime;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += deltaTime;
 			Engine.StartPending();
 			foreach (MonoBehaviour b in Engine.Behaviours().ToArray())
 				if (b.live && b.started && !b.destroyed) Engine.Call(b, "Update");
@@ -46,13 +44,11 @@ namespace UnityEngine
 			Engine.resources.Clear();
 			Engine.placeholders.Clear();
 			Engine.levels.Clear();
-			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0;
-			Time.timeScale = 1;
+			Time.time = Time.deltaTime = 0;
 			Time.frameCount = 0;
 			Application.loadedLevelName = "";
 			Application.loadedLevel = 0;
 			UIButton.current = null;
-			UITweener.current = null;
 			UICamera.lastEventPosition = Vector2.zero;
 			UICamera.currentCamera = null;
 			NGUITools.soundVolume = AudioListener.volume = 1;

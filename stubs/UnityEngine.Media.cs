@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): assets and media parts (Texture, Sprite, AudioClip, AudioSource, AudioListener, Camera, Animator, WWW).
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -32,7 +30,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public static Camera main => Engine.SceneObjects().Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c);
 		// Positions of the UI are screen positions already.
 		public Vector3 WorldToScreenPoint(Vector3 position) => position;
 		public Ray ScreenPointToRay(Vector3 position) => new Ray(position, Vector3.forward);
@@ -40,8 +37,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public readonly List<string> triggers = new List<string>();
-		public void SetTrigger(string name) => triggers.Add(name);
+		public void SetTrigger(string name) { }
 	}
 
 	// Reads file:// and http(s) URLs on a background task; a coroutine that yields it resumes once it is done.
@@ -52,7 +48,6 @@ namespace UnityEngine
 		public string error { get; private set; }
 		public byte[] bytes { get; private set; }
 		public string text => bytes == null ? "" : Encoding.UTF8.GetString(bytes);
-		public bool isDone => task.IsCompleted;
 
 		public WWW(string url)
 		{
