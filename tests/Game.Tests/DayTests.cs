@@ -71,15 +71,12 @@ public class DayTests : Scene
 	{
 		run("load GamePlay", "wait 8", "tap \"" + customer + "\"", "wait 3");
 		Assert.True(shown("step2"));
-		run("drag \"" + panel + "Food/Meat\" \"" + panel + "khay\"");
+		onTray("Food/Meat");
 		Assert.True(shown("step2"));
 		Assert.Equal(0, find(panel + "objectContain").transform.childCount);
-		run("drag \"" + panel + "Dia\" \"" + panel + "khay\"");
+		onTray("Dia");
 		Assert.True(shown("step3"));
-		foreach (string food in new[] { "Buns", "Meat", "Cheese", "Lectuce" })
-		{
-			run("drag \"" + panel + "Food/" + food + "\" \"" + panel + "khay\"");
-		}
+		onTray("Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce");
 		run("drag \"" + panel + "objectContain\" \"" + customer + "\"", "wait 8",
 			"drag \"" + panel + "objectContain\" \"" + panel + "RecycleBin\"");
 		Assert.True(shown("step19"));
@@ -99,10 +96,7 @@ public class DayTests : Scene
 			run("click \"" + panel + "nextButton\"");
 		}
 		run("wait 8", "tap \"" + customer + "\"", "wait 3");
-		foreach (string item in new[] { "Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce" })
-		{
-			run("drag \"" + panel + item + "\" \"" + panel + "khay\"");
-		}
+		onTray("Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce");
 		run("drag \"" + panel + "objectContain\" \"" + customer + "\"", "wait 8");
 		Assert.True(shown("step9"));
 		run("click \"" + panel + "DrinkButton\"");

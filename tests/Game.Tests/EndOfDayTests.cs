@@ -55,10 +55,7 @@ public class EndOfDayTests : Scene
 		ES2.Save<int>(2, GamePublic.sceneObjectFile + "?tag=totalStar12");
 		UnityEngine.Random.InitState(5);
 		run("set GamePublic.current_level 5", "load GamePlay", "wait 9", "tap \"" + panel + "Character1(Clone)\"", "wait 3");
-		foreach (string item in new[] { "Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce" })
-		{
-			run("drag \"" + panel + item + "\" \"" + panel + "khay\"");
-		}
+		onTray("Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce");
 		run("drag \"" + panel + "objectContain\" \"" + panel + "Character1(Clone)\"", "wait 5", "tap \"" + panel + "PaidMoney(Clone)\"", "wait 200");
 		string[] labels = { "Served", "Tips", "totalMoney", "levelUp/reachLevel", "levelUp/collectCoin", "levelUp/collectGem" };
 		Assert.Equal(new[] { "1", "1", "18", "LEVEL 2", "200", "2" }, labels.Select(l => text(over + l)));

@@ -19,14 +19,6 @@ public class OrderTests : Scene
 		return c;
 	}
 
-	static void onTray(params string[] items)
-	{
-		foreach (string item in items)
-		{
-			run("drag \"" + panel + item + "\" \"" + panel + "khay\"");
-		}
-	}
-
 	static void to(string where) => run("drag \"" + panel + "objectContain\" \"" + where + "\"");
 
 	static int errors() => find(panel + "objectContain").GetComponentsInChildren<Transform>(true).Count(t => t.name == "ErrorFood(Clone)");

@@ -45,6 +45,15 @@ public abstract class Scene : IDisposable
 		}
 	}
 
+	/// <summary>Drags each item, a path under UI Root/Camera/Panel, onto the tray.</summary>
+	protected static void onTray(params string[] items)
+	{
+		foreach (string item in items)
+		{
+			run("drag \"UI Root/Camera/Panel/" + item + "\" \"UI Root/Camera/Panel/khay\"");
+		}
+	}
+
 	protected static GameObject find(string path) => Commands.find(path);
 
 	protected static string text(string path) => find(path).GetComponent<UILabel>().text;
