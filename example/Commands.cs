@@ -34,6 +34,10 @@ public static class Commands
 		}
 		try
 		{
+			if (a[0] == "click" || a[0] == "tap" || a[0] == "drag")
+			{
+				Host.StartPending();
+			}
 			switch (a[0])
 			{
 				case "load":

@@ -127,7 +127,7 @@ public static class Scenes
 		GameObject panel = uiRoot();
 		GameObject controller = add(null, "MenuController");
 		MenuController menu = controller.AddComponent<MenuController>();
-		controller.AddComponent<MenuItemManager>();
+		button(panel, "playButton", 0, -300, controller.AddComponent<MenuItemManager>(), "gotoMenu");
 		button(panel, "newGames", 0, 100, menu, "newGames");
 		button(panel, "continueGame", 0, 20, menu, "continueGame");
 		button(panel, "OpenProfile", 0, -60, menu, "OpenProfile");
@@ -166,8 +166,6 @@ public static class Scenes
 		csp.Slider.AddComponent<UISlider>();
 		csp.objectStartPack = button(clock, "StartPack", 0, 0, csp, "startPacker1");
 
-		MenuItemManager items = add(null, "MenuItemManager").AddComponent<MenuItemManager>();
-		button(panel, "playButton", 0, -300, items, "gotoMenu");
 		button(panel, "ShopButton", -500, -300, add(panel, "Shop").AddComponent<ShopButtonManager>(), "openShopPanel");
 		button(panel, "MyRestaurantButton", -300, -300, add(panel, "MyRestaurant").AddComponent<MyRestaurantButtonManager>(), "openMyRestaurant");
 		GameObject topBar = add(panel, "TopBar");

@@ -14,7 +14,7 @@ public class GameAudio : MonoBehaviour
 
     public Trigger trigger = Trigger.OnClick;
 
-    private bool muted = true;
+    private bool muted = false;
 
     void OnClick()
     {

@@ -31,6 +31,9 @@ namespace UnityEngine
 				if (Engine.Due(d.time) && Engine.destroyQueue.Remove(d)) Engine.DestroyNow(d.obj);
 		}
 
+		// A frame's input reaches the scene after the Start of every behaviour that it enabled.
+		public static void StartPending() => Engine.StartPending();
+
 		public static void Reset()
 		{
 			// as at the end of a run: every object goes, with OnDisable and OnDestroy, and no plug-in keeps a listener

@@ -134,12 +134,20 @@ public class MenuTests : Scene
 	public void musicIsToggledAndSavedAndSoundMutesAndComesBack()
 	{
 		AudioListener.volume = NGUITools.soundVolume = 0;
-		run("wait 0.02");
-		Assert.Equal((1f, 1f), (AudioListener.volume, NGUITools.soundVolume));
 		run("click soundButton");
-		float first = AudioListener.volume;
+		Assert.Equal((0f, 1f), (AudioListener.volume, NGUITools.soundVolume));
 		run("click soundButton");
-		Assert.Equal(new[] { 0f, 1f }, new[] { first, AudioListener.volume }.OrderBy(v => v));
+		Assert.Equal(1f, AudioListener.volume);
+		run("click soundButton");
+		GamePublic.saveSomething(Constants.IS_COMPLETE_TUTORIAL_4_FIRST_DAY);
+		run("click \"UI Root/Camera/Panel/playButton\"", "wait 1");
+		Assert.Equal("WorldScene", Application.loadedLevelName);
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		run("click \"UI Root/Camera/Panel/TopBar/CoinButton\"", "click \"UI Root/Camera/Panel/CoinPanel(Clone)\" CoinPanelManager closeDialog");
+		Console.SetOut(console);
+		Assert.DoesNotContain("PlaySound", output.ToString());
 		run("load WorldScene", "wait 0.02", "click \"UI Root/Camera/Panel/musicButton\"");
 		Assert.False(ES2.Load<bool>(key + "enableSound"));
 		Assert.Equal("btn-music-off", find("UI Root/Camera/Panel/musicButton").GetComponent<UITexture>().mainTexture.name);

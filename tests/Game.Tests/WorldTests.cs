@@ -21,7 +21,7 @@ public class WorldTests : Scene
 		}
 		ES2.Save(2, GamePublic.sceneObjectFile + "?tag=totalStar12");
 		GamePublic.updateCityActive("2");
-		run("load WorldScene", "wait 0.1", "click \"" + panel + "playButton\"");
+		run("load Menu", "wait 0.1", "click \"" + panel + "playButton\"");
 		Assert.Equal("box-2star", texture(stage + "/right/lv/2"));
 		Assert.Equal("box-0star", texture(stage + "/right/lv/5"));
 		Assert.Equal("box-lock", texture(stage + "/right/lv/6"));
@@ -33,7 +33,7 @@ public class WorldTests : Scene
 		Assert.Equal((1, 3), (GamePublic.current_city, GamePublic.current_level));
 		run("load WorldScene", "wait 0.1", "click \"" + panel + "FoodCourt/PlayButton\"", "click \"" + stage + "/right/lv/5\"");
 		Assert.Equal("Washing", Application.loadedLevelName);
-		run("load WorldScene", "wait 0.1", "click \"" + panel + "playButton\"", "set GamePublic.current_level 0",
+		run("load WorldScene", "wait 0.1", "click \"" + panel + "FoodCourt/PlayButton\"", "set GamePublic.current_level 0",
 			"click \"" + stage + "\" StagePanelController startPlayDefault");
 		Assert.Equal(("Washing", 5), (Application.loadedLevelName, GamePublic.current_level));
 	}
