@@ -16,6 +16,17 @@ public class MenuTests : Scene
 		+ "<key>TestMode_PN</key><string>" + testMode + "</string><key>TimePushNotificationByMinutes</key><string>2|5</string>"
 		+ "<key>TimePushNotificationByDays</key><string>1|2|3</string></dict></plist>";
 
+	/// <summary>What the host prints while it runs the commands.</summary>
+	static string printed(params string[] lines)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		run(lines);
+		Console.SetOut(console);
+		return output.ToString();
+	}
+
 	/// <summary>Plays day 8 until its clock runs out and the game-over popup opens.</summary>
 	static void gameOver() => run("set GamePublic.current_level 7", "load GamePlay", "wait 2",
 		"click \"UI Root/Camera/Panel/UnlockNewCharacter(Clone)/BtnGotIt\"", "wait 3",
@@ -32,12 +43,7 @@ public class MenuTests : Scene
 		Assert.Equal((5L, 5L), (GamePublic.getCoins(), GamePublic.getGems()));
 		string firstLaunch = new DateTime(2020, 1, 2).ToString();
 		ES2.Save<string>(firstLaunch, key + "srTime");
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		run("click ratingGame");
-		Console.SetOut(console);
-		Assert.Contains("OpenURL: " + GamePublic.gameurl, output.ToString());
+		Assert.Contains("OpenURL: " + GamePublic.gameurl, printed("click ratingGame"));
 		run("click newGames");
 		Assert.Equal("ChooseCharacter", Application.loadedLevelName);
 		run("load Menu", "wait 0.1", "click newGames");
@@ -142,12 +148,8 @@ public class MenuTests : Scene
 		GamePublic.saveSomething(Constants.IS_COMPLETE_TUTORIAL_4_FIRST_DAY);
 		run("click \"UI Root/Camera/Panel/playButton\"", "wait 1");
 		Assert.Equal("WorldScene", Application.loadedLevelName);
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		run("click \"UI Root/Camera/Panel/TopBar/CoinButton\"", "click \"UI Root/Camera/Panel/CoinPanel(Clone)\" CoinPanelManager closeDialog");
-		Console.SetOut(console);
-		Assert.DoesNotContain("PlaySound", output.ToString());
+		Assert.DoesNotContain("PlaySound", printed("click \"UI Root/Camera/Panel/TopBar/CoinButton\"",
+			"click \"UI Root/Camera/Panel/CoinPanel(Clone)\" CoinPanelManager closeDialog"));
 		run("load WorldScene", "wait 0.02", "click \"UI Root/Camera/Panel/musicButton\"");
 		Assert.False(ES2.Load<bool>(key + "enableSound"));
 		Assert.Equal("btn-music-off", find("UI Root/Camera/Panel/musicButton").GetComponent<UITexture>().mainTexture.name);
