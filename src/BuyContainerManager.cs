@@ -56,7 +56,7 @@ public class BuyContainerManager : MonoBehaviour {
 		/// <summary>
 		/// Each level needs 3 more stars than the last (6, 9, 12 up to 33), so levels start at 0,
 		/// 6, 15, 27 and so on up to 162. Example: 20 stars gives level 3 with 5/12. From 195 stars
-		/// it returns 0 and leaves the progress fields unchanged.
+		/// it stays at level 10 with a full bar.
 		/// </summary>
 		public long  levelUpXP(){
 				long Level = 0;
@@ -99,6 +99,9 @@ public class BuyContainerManager : MonoBehaviour {
 				}else if(totalStarAllLevel < 195){
 						currentStartXP=totalStarAllLevel - 162; 
 						maxXPInLevel = 33; 
+						Level = 10;
+				}else{
+						currentStartXP = maxXPInLevel = 33;
 						Level = 10;
 				}
 				
@@ -155,8 +158,8 @@ public class BuyContainerManager : MonoBehaviour {
 				if (xpPoints) {
 						xpPoints.text =  currentStartXP + "/" + maxXPInLevel;
 				}
-				// maxXPInLevel is 0 until levelUpXP has matched a level, and the float division
-				// then gives NaN or infinity.
+				// maxXPInLevel is 0 until levelUpXP first runs, and the float division then gives
+				// NaN or infinity.
 				processbar.GetComponent<UISlider> ().value =  (float)( currentStartXP) / (float)maxXPInLevel;
 				GamePublic.LEVEL_XP = levelUpXP();
 				xpLevel.text = GamePublic.LEVEL_XP +"";

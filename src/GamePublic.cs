@@ -1057,18 +1057,20 @@ public static  void showCustomRate(int indexGameover)
     }
 
     /// <summary>
-    /// Adds up the stage keys totalStar0 to totalStar69. A missing stage counts as 0. Each value is
-    /// stored as int and summed into a long.
+    /// Adds up the stage keys totalStar0 to totalStar69 of the profile, with the same suffix as
+    /// getGemsByProfile. A missing stage counts as 0. Each value is stored as int and summed into a
+    /// long.
     /// </summary>
     public static long getStarsByProfile(int profile)
     {
         long totalStars = 0L;
         int numberStage = 70;
+        string numberStringProfile = profile == 0 ? string.Empty : "" + profile;
         for (int i = 0; i < numberStage; i++)
         {
-            if (ES2.Exists(sceneObjectFile + "?tag=totalStar" + i ))
+            if (ES2.Exists(sceneObjectFile + "?tag=totalStar" + i + numberStringProfile))
             {
-                totalStars += ES2.Load<int>(sceneObjectFile + "?tag=totalStar" + i);
+                totalStars += ES2.Load<int>(sceneObjectFile + "?tag=totalStar" + i + numberStringProfile);
             }
         }
         return totalStars;
@@ -1739,13 +1741,13 @@ public static  void showCustomRate(int indexGameover)
 
     #region ====Caculator star in 1 day
     /// <summary>
-    /// Stars come from the whole coin balance, not from this day's earnings. The thresholds are
-    /// expected in ascending order: with 100, 200 and 300, a balance of 250 gives 2 stars and 300
-    /// or more gives 3.
+    /// Stars come from this day's earnings, not from the whole coin balance. The thresholds are
+    /// expected in ascending order: with 100, 200 and 300, earnings of 250 give 2 stars and 300
+    /// or more give 3.
     /// </summary>
     public static int caculatorStarInDay(int oneStar, int twoStar, int threeStar)
     {
-        long totalCoins = getCoins();
+        long totalCoins = money_earn_per_day;
         int starInDay = 0;
         if (totalCoins < oneStar)
         {

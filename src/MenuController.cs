@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using PlistCS;
 
 /// <summary>
@@ -40,7 +41,9 @@ public class MenuController : MonoBehaviour {
 			GameObject remove = GameObject.Find("removeAds");
 			remove.SetActive(false);
 			GameObject restore = GameObject.Find("restore");
-			restore.SetActive(false);
+			if (restore) {
+				restore.SetActive(false);
+			}
 		}else{
 		}
 		// Runs only until isOpenGame is set; the first-launch marker and start time are written
@@ -50,12 +53,12 @@ public class MenuController : MonoBehaviour {
 			if (!ES2.Exists(GamePublic.sceneObjectFile+"?tag=firstGame"))
 			{
 				ES2.Save<bool>(true,GamePublic.sceneObjectFile+"?tag=firstGame");
-				ES2.Save<string>(DateTime.Now.ToString(),GamePublic.sceneObjectFile+"?tag=srTime");
+				ES2.Save<string>(DateTime.Now.ToString(CultureInfo.InvariantCulture),GamePublic.sceneObjectFile+"?tag=srTime");
 			}
 
-			// The time is stored with DateTime.ToString and read back with DateTime.Parse, so both
-			// use the current culture.
-			DateTime srTime= DateTime.Parse(ES2.Load<string>(GamePublic.sceneObjectFile+"?tag=srTime"));
+			// The time is stored with DateTime.ToString and read back with DateTime.Parse, both in
+			// the invariant culture, so a change of the device's language keeps it readable.
+			DateTime srTime= DateTime.Parse(ES2.Load<string>(GamePublic.sceneObjectFile+"?tag=srTime"), CultureInfo.InvariantCulture);
 			DateTime todayTime= System.DateTime.Now;
 
 
@@ -77,7 +80,7 @@ public class MenuController : MonoBehaviour {
 			}
 			// dateTimeSr must be in dd/MM/yyyy form; once that date has passed,
 			// canouthere_noplacepple becomes false.
-			DateTime dt1=DateTime.ParseExact(GamePublic.dateTimeSr,"dd/MM/yyyy",null);
+			DateTime dt1=DateTime.ParseExact(GamePublic.dateTimeSr,"dd/MM/yyyy",CultureInfo.InvariantCulture);
 			if(DateTime.Now > dt1){
 				canouthere_noplacepple=false;
 				Debug.Log("datetime not lon hon");

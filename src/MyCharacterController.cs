@@ -128,13 +128,11 @@ public class MyCharacterController : MonoBehaviour
 
         isReadMenu = false;
 
-        // On levels 0 to 2 the extra time is added to the shared GamePublic timers, not to this
-        // customer alone.
-        if(GamePublic.current_level<3)
-        {
-            GamePublic.character_waiting_time += GamePublic.more_addtion_time_for_three_first_day;
-            GamePublic.character_waiting_timeFood += GamePublic.more_addtion_time_for_three_first_day;
-        }
+        // On levels 0 to 2 the shared GamePublic timers hold the extra time. They are set, not
+        // added to, so they stay the same for every customer and drop the extra on later levels.
+        int moreTime = GamePublic.current_level < 3 ? GamePublic.more_addtion_time_for_three_first_day : 0;
+        GamePublic.character_waiting_time = 10 + GamePublic.addtion_time + moreTime;
+        GamePublic.character_waiting_timeFood = 7 + GamePublic.addtion_time + moreTime;
 		if (PlayGameController.isHelp) {
 				timeLeft = GamePublic.character_waiting_time;
 				timeLeft = 3;
@@ -487,8 +485,8 @@ public class MyCharacterController : MonoBehaviour
         tUp.duration = 0.6f;
         tUp.to = new Vector3(0,80);
 
-        // Tip tiers: timeBonus 0 to 15 adds 1 to the payment and shows the Tip100 label. 16 to 32
-        // adds nothing and shows Tip20. At 33 or more there is no label.
+        // Tip tiers: timeBonus 0 to 15 adds 1 to the payment and shows the Tip100 label. Above 15
+        // up to 32 adds nothing and shows Tip20. Above 32 there is no label.
         if (timeBonus < 33)
         {
             if (foodRequest.tag == "BatNho-BigSoup" || foodRequest.tag == "BatNho-SmallSoup" || foodRequest.tag == "BatNho")
@@ -502,7 +500,7 @@ public class MyCharacterController : MonoBehaviour
                     typeOfFood++;
                     GamePublic.addTip(1);
                     play.TipsCount(1);
-                } else if(timeBonus>=16&&timeBonus<=32)
+                } else if(timeBonus>15&&timeBonus<=32)
                 {
                     bonusLabel = Instantiate(Resources.Load("Prefab/Tip20"), Vector3.one, Quaternion.identity) as GameObject;
                     bonusLabel.transform.parent = this.gameObject.transform;
@@ -524,7 +522,7 @@ public class MyCharacterController : MonoBehaviour
                     typeOfFood++;
                     GamePublic.addTip(1);
                     play.TipsCount(1);
-                } else if (timeBonus >= 16 && timeBonus <= 32)
+                } else if (timeBonus > 15 && timeBonus <= 32)
                 {
                     bonusLabel = Instantiate(Resources.Load("Prefab/Tip20"), Vector3.one, Quaternion.identity) as GameObject;
                     bonusLabel.transform.parent = this.gameObject.transform;
@@ -547,7 +545,7 @@ public class MyCharacterController : MonoBehaviour
                     GamePublic.addTip(1);
                     play.TipsCount(1);
                     Debug.Log("TYPE OF FOODDDDDDDDDDDDDDD:SANDWEHICH BONUS:" + typeOfFood);
-                } else if (timeBonus >= 16 && timeBonus <= 32)
+                } else if (timeBonus > 15 && timeBonus <= 32)
                 {
                     bonusLabel = Instantiate(Resources.Load("Prefab/Tip20"), Vector3.one, Quaternion.identity) as GameObject;
                     bonusLabel.transform.parent = this.gameObject.transform;
@@ -571,13 +569,13 @@ public class MyCharacterController : MonoBehaviour
             }
         }
 
-        // Stars by serving speed: 0 to 15 s gives 3, 16 to 32 gives 2, more than 32 and up to 48
-        // gives 1. Later than that gives none.
+        // Stars by serving speed: 0 to 15 s gives 3, more than 15 and up to 32 gives 2, more than
+        // 32 and up to 48 gives 1. Later than that gives none.
         if (timeBonus >= 0 && timeBonus <= 15)
         {
             PlayGameController.totalStar+=3;
         }
-        else if (timeBonus >= 16 && timeBonus <= 32)
+        else if (timeBonus > 15 && timeBonus <= 32)
         {
             PlayGameController.totalStar += 2;
         }

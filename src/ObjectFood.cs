@@ -34,7 +34,8 @@ public class ObjectFood
 	/// <summary>
 	/// Fills the cost and reward fields from hard-coded tables keyed by ingredient id (1 to 7) and
 	/// upgrade level (0 to 4). Any other id or level matches no case and leaves every field at its
-	/// previous value, which is zero for a fresh object.
+	/// previous value, which is zero for a fresh object. At levels 3 and 4 the prices follow the
+	/// ingredient price, as on the levels below.
 	/// </summary>
 	public void getFoodCoinPrice()
 	{
@@ -70,8 +71,6 @@ public class ObjectFood
 							currentPrice = 5;
 							upgradePrice = 6;
 							break;
-						// Levels 3 and 4 set neither currentPrice nor upgradePrice, so those two
-						// keep whatever was last assigned, zero on a new object.
 						case 3:
 							priceCoinToUpgrade = 3500;
 							priceGemToUpgrade = 4;
@@ -333,6 +332,10 @@ public class ObjectFood
 						break;
 				}
 				break;
+		}
+		if (idUpgrade == 3 || idUpgrade == 4) {
+			currentPrice = ingredientPrice;
+			upgradePrice = ingredientPrice + 1;
 		}
 	}
 }

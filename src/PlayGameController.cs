@@ -214,7 +214,7 @@ public class PlayGameController : MonoBehaviour {
 					showTitleAnimation ();
 				    // City 1, day 5 restarts the round here only after its reward tutorial has
 				    // been completed.
-				    if(GamePublic.current_level == 4 && GamePublic.isSaveSomething(Constants.IS_COMPLETE_TUTORIAL_DAY_5)){
+				    if(GamePublic.current_city == 1 && GamePublic.current_level == 4 && GamePublic.isSaveSomething(Constants.IS_COMPLETE_TUTORIAL_DAY_5)){
                         isReadyToCountTime = true;
                         restartGame();
 				    }
@@ -788,7 +788,7 @@ public class PlayGameController : MonoBehaviour {
 			totalPerson++;
         } else if (GamePublic.current_city == 1)
         {
-            if(GamePublic.current_level == 1 || GamePublic.current_level == 2 || GamePublic.current_level == 3)
+            if((GamePublic.current_level == 1 || GamePublic.current_level == 2 || GamePublic.current_level == 3) && (personArray.Length == 0 || personArray[1] == null))
             {
                 addPersonAtIndex(1, true);
                 totalPerson++;
@@ -1420,11 +1420,11 @@ public class PlayGameController : MonoBehaviour {
 			bonusRatePower1 = 0.1f;
 		}
 		// expenses holds the sum of the negative amounts passed to addCoin, so it is zero or
-		// below. With the first power unlocked, moneyEarner 120 and expenses -20 give a base of
-		// 140. Ceil(140 * 0.1) = 14, and a base of 145 gives 15.
-		int ratePower1 = (int)Mathf.Ceil((moneyEarner - expenses) * bonusRatePower1);
+		// below, and the spending comes off. With the first power unlocked, moneyEarner 120 and
+		// expenses -20 give a base of 100. Ceil(100 * 0.1) = 10, and a base of 105 gives 11.
+		int ratePower1 = (int)Mathf.Ceil((moneyEarner + expenses) * bonusRatePower1);
 
-		newCoins += moneyEarner - expenses;
+		newCoins += moneyEarner + expenses;
 		newCoins += ratePower1;
 		// save money
 		ES2.Save<long> ( newCoins,GamePublic.sceneObjectFile + "?tag=totalMoney");
@@ -1437,9 +1437,9 @@ public class PlayGameController : MonoBehaviour {
 			NGUITools.PlaySound (clip);
 
 			float star = (float)totalStar/(float)totalPerson;
-			// The pass check compares the saved coin total, including this day's earnings and
-			// bonus, against the one-star goal. It does not use only this day's earnings.
-			if (newCoins  < oneStar ) {
+			// The pass check compares this day's earnings, not the saved coin total, against the
+			// one-star goal.
+			if (GamePublic.money_earn_per_day < oneStar ) {
 
 				GameObject gameOver = Instantiate(gamewrongPrefab, Vector3.one, Quaternion.identity) as GameObject;
 				GameObject panel = GameObject.Find("Panel");
@@ -1857,10 +1857,17 @@ public class PlayGameController : MonoBehaviour {
 		panRecognizer.gestureCompleteEvent += ( r ) =>
 		{
 			bool checkNamedText = true;
-			// While the tray is flagged as failed, anything dragged other than the tray itself is
-			// discarded. The bin or tray drop still runs on the destroyed object this frame.
-			if(currentFoodFail && currentSelectObject && currentSelectObject.tag != "ObjectSelectIndex"){
+			// While the tray is flagged as failed, anything dragged from the board other than the
+			// tray itself is discarded: no drop runs for it, and a stock unit taken for it is given
+			// back. A drink from the open drink panel is still served.
+			if(currentFoodFail && currentSelectObject && currentSelectObject.tag != "ObjectSelectIndex" && !drinkPanel.isExpand){
 				Destroy(currentSelectObject);
+				currentSelectObject = null;
+				if (khayItem)
+				{
+					khayItem.GetComponent<FoodItemManager>().reActiveItem();
+					khayItem = null;
+				}
 
 			}
 			if(currentSelectObject)
@@ -2335,10 +2342,13 @@ public class PlayGameController : MonoBehaviour {
 		if (characterController.foodRequest == null) {
 			return false;
 		}
+		if (currentSelectObject.transform.childCount == 0) {
+			return false;
+		}
 
 		Debug.Log ("Check Food Complete");
-		// A soup matches only if every child of the tray carries the requested soup tag. A tray
-		// with no children also passes.
+		// A soup matches only if every child of the tray carries the requested soup tag. An empty
+		// tray never matches.
 		if (characterController.foodRequest.tag == "BatNho-SmallSoup") {
 			Debug.Log ("====CHECK FOOD SMALL");
 			foreach (Transform child in currentSelectObject.transform) {
@@ -2759,11 +2769,12 @@ public class PlayGameController : MonoBehaviour {
 
 	protected IEnumerator foodHandleInFastMaker(MyCharacterController personController){
 		// Non-bakery orders keep this empty object. It is parented to the food and destroyed with
-		// it.
+		// it; a bakery order destroys it and takes a plate instead.
 		GameObject dish = new GameObject();
 
 		//tao dia cho Buns
 		if(personController.foodRequest.name.Contains("Bakery")){
+			Destroy(dish);
 			dish = loadObjectToContainer("Dia");
             dish.GetComponent<UIWidget>().depth = 31;
 		}

@@ -125,6 +125,8 @@ public class StagePanelController : MonoBehaviour
             // The label and bar below use getStarsByProfile, not countStar.
             countStar = countStar + starInlevel;
             UITexture textureDay = lv.transform.GetChild(i).gameObject.GetComponent<UITexture>();
+            // A reused box may still be widened from a three-star day of another city.
+            textureDay.transform.localScale = Vector3.one;
             UILabel lableDay = lv.transform.GetChild(i).GetChild(0).gameObject.GetComponent<UILabel>();
 
             // Day 0 is always playable, even without a saved unlock flag.

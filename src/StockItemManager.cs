@@ -15,6 +15,7 @@ public class StockItemManager : MonoBehaviour
     public GameObject select_item_Object;
 
     private float timeLeft;
+    private float timeBuy;
     private bool isBuy;
 
     public bool isDisableItem;
@@ -67,6 +68,7 @@ public class StockItemManager : MonoBehaviour
         {
             timeLeft = GamePublic.time_buy_fast;
         }
+        timeBuy = timeLeft;
 
         isBuy = true;
 
@@ -170,8 +172,9 @@ public class StockItemManager : MonoBehaviour
             }
             else
             {
-                // Fill fraction: with time_buy_slow = 10 and 4 s left, the bar shows 0.6.
-                progressBar.value = (1 - timeLeft / GamePublic.time_buy_slow);
+                // Fill fraction of the slow or fast duration bought: with 10 s and 4 s left, the
+                // bar shows 0.6.
+                progressBar.value = (1 - timeLeft / timeBuy);
             }
         }
     }

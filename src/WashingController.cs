@@ -267,7 +267,7 @@ public class WashingController : MonoBehaviour
 			    GamePublic.current_level + 10 * GamePublic.current_city
 		    }));
 	    }
-	    this.gController.totalMoney.text = this.currentQuest * 10 + string.Empty;
+	    this.gController.totalMoney.text = profit + string.Empty;
 	    // Stars start at 1 because reaching the target already earns one star. In each city the
 	    // 2-star and 3-star thresholds sit 15 apart. For example, city 1 needs 35 dishes for 2
 	    // stars and 50 for 3.

@@ -28,6 +28,11 @@ public class DayTests : Scene
 		Assert.Equal(GamePublic.add_4gems, GamePublic.getGems());
 		day(2, 1);
 		Assert.Equal(GamePublic.add_50coins, GamePublic.getCoins());
+		GamePublic.saveSomething(Constants.IS_COMPLETE_TUTORIAL_DAY_5);
+		run("set GamePublic.unLockNewCharacter11 true");
+		day(2, 4);
+		run("click \"" + popup + "/yesButton\"", "wait 3");
+		Assert.Equal(1, PlayGameController.totalPerson);
 	}
 
 	[Fact]
@@ -48,6 +53,8 @@ public class DayTests : Scene
 		UnityEngine.Random.InitState(1);
 		day(2, 1);
 		run("wait 8");
+		// the first days' extra wait is the same for every customer
+		Assert.Equal(10 + GamePublic.addtion_time + GamePublic.more_addtion_time_for_three_first_day, GamePublic.character_waiting_time);
 		GameObject go = find(customer);
 		MyCharacterController c = go.GetComponent<MyCharacterController>();
 		Assert.Equal(MyCharacterController.CharacterState.CharacterWaiting, c.currentState);
@@ -114,6 +121,7 @@ public class DayTests : Scene
 		day(1, 3);
 		run("wait 10");
 		Assert.True(shown("dayFour0"));
+		Assert.Equal(4, PlayGameController.totalPerson);
 		run("click \"" + panel + "FastMaker\"");
 		Assert.Null(GameObject.Find(panel + "ConfirmPopup(Clone)"));
 		run("click \"" + panel + "BtnFreeeze\"", "click \"" + panel + "ConfirmPopup(Clone)/btnBuy\"");

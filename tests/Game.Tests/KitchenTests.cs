@@ -23,8 +23,10 @@ public class KitchenTests : Scene
 		return play.personArray[0].GetComponent<MyCharacterController>();
 	}
 
+	// A salad bowl on the tray takes every piece of one ingredient.
 	static void emptyTray(string food)
 	{
+		run("drag " + panel + "BatLon\" " + panel + "khay\"");
 		for (int i = 0; i < 4; i++)
 		{
 			run("drag " + panel + "Food/" + food + "\" " + panel + "khay\"");
@@ -63,6 +65,8 @@ public class KitchenTests : Scene
 		Assert.Equal(4, pieces("Cheese"));
 		Assert.Equal(2, GamePublic.getGems());
 		Assert.Equal("95", text("UI Root/Camera/Panel/coinLabel"));
+		run("wait 200");
+		Assert.Equal(95, GamePublic.getCoins());
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -27,10 +28,18 @@ public class MenuTests : Scene
 		return output.ToString();
 	}
 
-	/// <summary>Plays day 8 until its clock runs out and the game-over popup opens.</summary>
-	static void gameOver() => run("set GamePublic.current_level 7", "load GamePlay", "wait 2",
-		"click \"UI Root/Camera/Panel/UnlockNewCharacter(Clone)/BtnGotIt\"", "wait 3",
-		"click \"UI Root/Camera/Panel/popupGoalLevel(Clone)/yesButton\"", "wait 160");
+	/// <summary>Plays day 8, serving the burger that its first customer orders with seed 0, until its
+	/// clock runs out and the game-over popup opens.</summary>
+	static void gameOver()
+	{
+		const string customer = "\"UI Root/Camera/Panel/Character1(Clone)\"";
+		UnityEngine.Random.InitState(0);
+		run("set GamePublic.current_level 7", "load GamePlay", "wait 2",
+			"click \"UI Root/Camera/Panel/UnlockNewCharacter(Clone)/BtnGotIt\"", "wait 3",
+			"click \"UI Root/Camera/Panel/popupGoalLevel(Clone)/yesButton\"", "wait 8", "tap " + customer, "wait 3");
+		onTray("Dia", "Food/Buns", "Food/Meat", "Food/Cheese", "Food/Lectuce");
+		run("drag \"UI Root/Camera/Panel/objectContain\" " + customer, "wait 160");
+	}
 
 	[Fact]
 	public void menuStartsOnceReadsTheConfigPaysTheProfileAndLeadsOn()
@@ -41,7 +50,7 @@ public class MenuTests : Scene
 		Assert.True(ES2.Load<bool>(key + "firstGame"));
 		Assert.Equal((70, 4, true), (GamePublic.coinSr, GamePublic.gemSr, GamePublic.shareBonus));
 		Assert.Equal((5L, 5L), (GamePublic.getCoins(), GamePublic.getGems()));
-		string firstLaunch = new DateTime(2020, 1, 2).ToString();
+		string firstLaunch = new DateTime(2020, 1, 2).ToString(CultureInfo.InvariantCulture);
 		ES2.Save<string>(firstLaunch, key + "srTime");
 		Assert.Contains("OpenURL: " + GamePublic.gameurl, printed("click ratingGame"));
 		run("click newGames");
@@ -52,6 +61,26 @@ public class MenuTests : Scene
 		Assert.NotNull(find("UI Root/Camera/Panel/ResetMenu(Clone)"));
 		run("click continueGame");
 		Assert.Equal("WorldScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void menuStartsInTheProVersionAndAfterTheDevicesLanguageChanges()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			run("wait 0.1");
+			CultureInfo.CurrentCulture = new CultureInfo("ar-SA");
+			GamePublic.isProVersion = true;
+			GamePublic.isShowDailybonus = false;
+			run("load Menu", "wait 0.1");
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
+		Assert.True(GamePublic.isShowDailybonus);
 	}
 
 	[Fact]

@@ -25,6 +25,8 @@ public class OrderTests : Scene
 
 	static int paid() => find(panel + "PaidMoney(Clone)").GetComponent<PaidMoney>().tagMoney;
 
+	static int pieces(string food) => find(panel + "Food/" + food).GetComponent<FoodItemManager>().getActiveChildCount();
+
 	[Fact]
 	public void aRightBurgerIsEatenAndPaidWithATipAndTheBinEmptiesAndCountsAPlate()
 	{
@@ -46,6 +48,8 @@ public class OrderTests : Scene
 		run("set GamePublic.current_level 5", "load GamePlay", "wait 3");
 		onTray("Dia", "Food/Meat");
 		Assert.Equal(1, errors());
+		onTray("Food/Cheese");
+		Assert.Equal((2, 4), (find(panel + "objectContain").transform.childCount, pieces("Cheese")));
 		to(panel + "RecycleBin");
 		onTray("Dia", "Food/Buns", "Food/Meat");
 		Assert.Equal(0, errors());
@@ -85,6 +89,7 @@ public class OrderTests : Scene
 		Assert.True(serves("Batnho-smallsoup", "BatNho-SmallSoup"));
 		Assert.False(serves("Batnho-smallsoup", "BatNho-BigSoup"));
 		Assert.False(serves("Batnho-bigsoup", "BatNho"));
+		Assert.False(serves("Batnho-smallsoup"));
 	}
 
 	[Fact]
@@ -97,11 +102,23 @@ public class OrderTests : Scene
 		to(customer);
 		Assert.NotNull(find(customer + "/ErrorFoodPerson(Clone)"));
 		Assert.NotNull(c.foodRequest);
-		run("wait 15");
+		// served 15.6 s after sitting down: past the tip's 15 s, within the two stars' tier
+		run("wait 11.3");
 		onTray("Food/Lectuce");
 		to(customer);
+		Assert.Equal(2, PlayGameController.totalStar);
 		run("wait 5");
 		Assert.Equal(4 * price + 2, paid());
+	}
+
+	[Fact]
+	public void theFastMakerServesABurgerOnAPlateAndLeavesNoEmptyObject()
+	{
+		GamePublic.addGems(3);
+		MyCharacterController c = order();
+		run("click \"" + panel + "FastMaker\"", "click \"" + panel + "ConfirmPopup(Clone)/btnBuy\"", "wait 2");
+		Assert.Equal(MyCharacterController.CharacterState.CharacterEat, c.currentState);
+		Assert.Null(GameObject.Find("New Game Object"));
 	}
 
 	[Fact]

@@ -55,6 +55,12 @@ public class WashingTests : Scene
 			wash.gameOver();
 			Assert.Equal((c.city, c.dishes, c.stars), (c.city, c.dishes, stars(c.day + 10 * c.city)));
 		}
+		GamePublic.current_city = 1;
+		GamePublic.current_level = 0;
+		wash.totalQuest = 15;
+		wash.currentQuest = 20;
+		wash.gameOver();
+		Assert.Equal(("200", "340"), (wash.gController.moneyEarner.text, wash.gController.totalMoney.text));
 		GamePublic.current_level = 9;
 		wash.currentQuest = wash.totalQuest - 1;
 		wash.gameOver();

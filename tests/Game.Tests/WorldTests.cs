@@ -137,6 +137,9 @@ public class WorldTests : Scene
 		Assert.Contains(new KeyValuePair<string, long>("TotalGems", 4), UM_GameServiceManager.submittedScores);
 		run("click \"" + bar + "tick\"");
 		Assert.NotNull(find(panel + "mission(Clone)"));
+		GamePublic.addNumberCount(Constants.NUMBER_POINT_XP_UPGRADE, 200);
+		run("load WorldScene", "wait 0.1");
+		Assert.Equal(("10", "33/33", 1f), (text(bar + "xpLevel"), text(bar + "xpPoints"), find(bar + "processbar").GetComponent<UISlider>().value));
 	}
 
 	[Fact]
