@@ -1420,9 +1420,10 @@ public class PlayGameController : MonoBehaviour {
 			bonusRatePower1 = 0.1f;
 		}
 		// expenses holds the sum of the negative amounts passed to addCoin, so it is zero or
-		// below, and the spending comes off. With the first power unlocked, moneyEarner 120 and
-		// expenses -20 give a base of 100. Ceil(100 * 0.1) = 10, and a base of 105 gives 11.
-		int ratePower1 = (int)Mathf.Ceil((moneyEarner + expenses) * bonusRatePower1);
+		// below, and the spending comes off. The day's earnings are already in the saved total;
+		// with the first power unlocked, earnings of 120 and expenses -20 give a bonus base of 100.
+		// Ceil(100 * 0.1) = 10, and a base of 105 gives 11.
+		int ratePower1 = (int)Mathf.Ceil((GamePublic.money_earn_per_day + expenses) * bonusRatePower1);
 
 		newCoins += moneyEarner + expenses;
 		newCoins += ratePower1;
@@ -1500,7 +1501,7 @@ public class PlayGameController : MonoBehaviour {
 		gameOverScript.averageTime.text = string.Format("{0:0.##}", avrageTime) +"s";
 		gameOverScript.Tips.text = "" + tipsCount + "";
 		
-		gameOverScript.moneyEarner.text = "" + moneyEarner + "";
+		gameOverScript.moneyEarner.text = "" + GamePublic.money_earn_per_day + "";
 		gameOverScript.totalMoney.text = "" + newCoins + "";
 
 		int starNuber = 0;

@@ -44,9 +44,10 @@ public class EndOfDayTests : Scene
 	[Fact]
 	public void aDayThatRunsOutShowsItsResultsSavesItsStarsAndUnlocksTheNextDay()
 	{
+		ES2.Save<bool>(true, GamePublic.sceneObjectFile + "?tag=unlockPower1type1");
 		playDay(20, true);
 		string[] labels = { "Served", "Throw", "Tips", "moneyEarner", "totalMoney" };
-		Assert.Equal(new[] { "1", "0", "1", "0", "33" }, labels.Select(l => text(over + l)));
+		Assert.Equal(new[] { "1", "0", "1", "13", "35" }, labels.Select(l => text(over + l)));
 		Assert.Equal(new[] { true, false, false }, new[] { 1, 2, 3 }.Select(i => find(over + "Star" + i).activeSelf));
 		Assert.Equal(1, ES2.Load<int>(key("totalStar", 14)));
 		Assert.True(ES2.Load<bool>(key("lastDayUnlock", 15)));
