@@ -30,8 +30,9 @@ public class GamePublic : MonoBehaviour
     public static int more_addtion_time_for_three_first_day = 3;
 		/// <summary>
 		/// These waiting times are fixed once, when the class is initialised, from the values
-		/// declared above them. Changing addtion_time or character_waits_for_rewarding later does
-		/// not change them; waiting time is 10 + 3 = 13.
+		/// declared above them. Changing character_waits_for_rewarding later does not change them;
+		/// waiting time is 10 + 3 = 13. Each customer's Start sets the first two again from
+		/// addtion_time, with more_addtion_time_for_three_first_day on levels 0 to 2.
 		/// </summary>
 		public static int character_waiting_time = 10 + addtion_time;
 		public static int character_waiting_timeFood = 7 + addtion_time;
