@@ -97,9 +97,9 @@ public class PlayGameController : MonoBehaviour {
 	public static int numberCharacterTutorialDay4 = 0;
     public AudioSource sound;
 
-    public void addService(float a)
+    public void addService(float serviceTime)
     {
-        TimeService.Add(a);
+        TimeService.Add(serviceTime);
     }
     public int getPersonIndex(GameObject g)
     {
@@ -123,9 +123,9 @@ public class PlayGameController : MonoBehaviour {
         throwCount++;
     }
 
-    public void TipsCount(int a)
+    public void TipsCount(int tips)
     {
-        tipsCount += a;
+        tipsCount += tips;
         Debug.Log("vua dc tip::::::::" + tipsCount);
     }
 
@@ -492,11 +492,11 @@ public class PlayGameController : MonoBehaviour {
 		}
 		backgroundTexture.mainTexture = Resources.Load(nameBackground, typeof(Texture))as Texture;
 
-		int tableName = GamePublic.current_city;
+		int tableCity = GamePublic.current_city;
 		// The city value is overwritten, so the table key is always read for city 1.
-		tableName = 1; // Table mac dinh city 1
-		if (ES2.Exists (GamePublic.sceneObjectFile + "?tag=newestTable_lvl" + tableName)) {
-			string tableNew = ES2.Load<string> (GamePublic.sceneObjectFile + "?tag=newestTable_lvl" + tableName);
+		tableCity = 1; // Table mac dinh city 1
+		if (ES2.Exists (GamePublic.sceneObjectFile + "?tag=newestTable_lvl" + tableCity)) {
+			string tableNew = ES2.Load<string> (GamePublic.sceneObjectFile + "?tag=newestTable_lvl" + tableCity);
 			// doi table gia cho increase item
 			tableNew = tableNew.Replace ("lvl" + tableNew [3], "lvl1");
 			bananTexture.mainTexture = Resources.Load ("bg/level_1/" + tableNew, typeof(Texture)) as Texture;
@@ -514,8 +514,8 @@ public class PlayGameController : MonoBehaviour {
 			if (!listFoodActives.Contains (child.gameObject.tag)) {
 				FoodItemManager item = child.gameObject.GetComponent<FoodItemManager> ();
 				item.disableActive ();
-				UITexture temp = child.gameObject.GetComponent<UITexture> ();
-				temp.mainTexture = Resources.Load<Texture> ("Game Play/" + item.closeSpriteName);
+				UITexture itemTexture = child.gameObject.GetComponent<UITexture> ();
+				itemTexture.mainTexture = Resources.Load<Texture> ("Game Play/" + item.closeSpriteName);
 			}
 		}
         UpdateNewestItems();
@@ -671,10 +671,10 @@ public class PlayGameController : MonoBehaviour {
         {
             if (checkisFoodItem(item.gameObject))
             {
-                GameObject test = GameObject.Find("UI Root/Camera/Panel/Food/" + item.gameObject.tag);
-                if (test)
+                GameObject foodObject = GameObject.Find("UI Root/Camera/Panel/Food/" + item.gameObject.tag);
+                if (foodObject)
                 {
-                    FoodItemManager foodmanager = test.GetComponent<FoodItemManager>();
+                    FoodItemManager foodmanager = foodObject.GetComponent<FoodItemManager>();
                     // On tutorial day 4 all stock starts empty, so the restock step can be taught.
                     if (GamePublic.current_level == 3 && isHelp) {
                         foodmanager.removeAllItem();
@@ -729,10 +729,10 @@ public class PlayGameController : MonoBehaviour {
         {
             if (checkisFoodItem(item.gameObject))
             {
-                GameObject test = GameObject.Find("UI Root/Camera/Panel/Food/" + item.gameObject.tag);
-                if (test)
+                GameObject foodObject = GameObject.Find("UI Root/Camera/Panel/Food/" + item.gameObject.tag);
+                if (foodObject)
                 {
-                    FoodItemManager foodmanager = test.GetComponent<FoodItemManager>();
+                    FoodItemManager foodmanager = foodObject.GetComponent<FoodItemManager>();
                     if (GamePublic.current_level == 3 && isHelp) {
                         foodmanager.removeAllItem();
                     } else {
@@ -1088,10 +1088,10 @@ public class PlayGameController : MonoBehaviour {
             addPersonRandom(charNoGobal);
             // On day 4 of the tutorial, one customer is seated now and four more spawns follow at
             // 1, 2, 3 and 4 seconds. Only free seats are filled.
-            StartCoroutine(delaySomething(1, 0));
-            StartCoroutine(delaySomething(2, 0));
-            StartCoroutine(delaySomething(3, 0));
-            StartCoroutine(delaySomething(4, 0));
+            StartCoroutine(delayAddPersonRandom2(1, 0));
+            StartCoroutine(delayAddPersonRandom2(2, 0));
+            StartCoroutine(delayAddPersonRandom2(3, 0));
+            StartCoroutine(delayAddPersonRandom2(4, 0));
         }
         else if (helpb == 1)
         {
@@ -1348,9 +1348,9 @@ public class PlayGameController : MonoBehaviour {
 			timeLabel.text = "01:00";
 		}
 			int countFoodReques = 0;
-			foreach (GameObject test in personArray) {
-				if (test) {
-					MyCharacterController myChar = test.GetComponent<MyCharacterController> ();
+			foreach (GameObject person in personArray) {
+				if (person) {
+					MyCharacterController myChar = person.GetComponent<MyCharacterController> ();
 
 					if (myChar.foodRequest) {
 
@@ -1857,7 +1857,7 @@ public class PlayGameController : MonoBehaviour {
 		
 		panRecognizer.gestureCompleteEvent += ( r ) =>
 		{
-			bool checkNamedText = true;
+			bool nothingPlaced = true;
 			// While the tray is flagged as failed, anything dragged from the board other than the
 			// tray itself is discarded: no drop runs for it, and a stock unit taken for it is given
 			// back. A drink from the open drink panel is still served.
@@ -1899,8 +1899,8 @@ public class PlayGameController : MonoBehaviour {
                                         {
                                             if (item.tag == currentSelectObject.tag)
                                             {
-                                                ItemManager temp = item.GetComponent<ItemManager>() as ItemManager;
-                                                temp.updateNumitem(temp.numItem - 1);
+                                                ItemManager drinkItem = item.GetComponent<ItemManager>();
+                                                drinkItem.updateNumitem(drinkItem.numItem - 1);
                                                 break;
                                             }
                                         }
@@ -1948,10 +1948,10 @@ public class PlayGameController : MonoBehaviour {
                                         // Fill all food after dragg Food in day 1
                                         foreach (string str in activeFoods)
                                         {
-                                            GameObject test = GameObject.Find("UI Root/Camera/Panel/Food/" + str);
-                                            if (test)
+                                            GameObject foodObject = GameObject.Find("UI Root/Camera/Panel/Food/" + str);
+                                            if (foodObject)
                                             {
-                                                FoodItemManager foodmanager = test.GetComponent<FoodItemManager>();
+                                                FoodItemManager foodmanager = foodObject.GetComponent<FoodItemManager>();
                                                 if (GamePublic.current_level == 3 && isHelp) {
                                                     foodmanager.removeAllItem();
                                                 } else {
@@ -1982,7 +1982,7 @@ public class PlayGameController : MonoBehaviour {
                             newObject.transform.localScale = Vector3.one;
                             newObject.SetActive(true);
 
-                            checkNamedText = false;
+                            nothingPlaced = false;
 
                             GameObject error = Instantiate(Resources.Load("Prefab/ErrorFood", typeof(GameObject)), Vector3.one, Quaternion.identity) as GameObject;
                             error.transform.parent = newObject.transform;
@@ -2035,7 +2035,7 @@ public class PlayGameController : MonoBehaviour {
                                     NGUITools.PlaySound(mistakeSound);
                                     currentFoodFail = true;
                                 }
-                                checkNamedText = false;
+                                nothingPlaced = false;
                                 if (khayItem.GetComponent<FoodItemManager>().getActiveChildCount() <= 1)
                                 {
                                     activeButtonRestock(true);
@@ -2219,10 +2219,10 @@ public class PlayGameController : MonoBehaviour {
                     }
                     else
                     {
-                        // checkNamedText stays true when nothing was placed on the tray. The taken
+                        // nothingPlaced stays true when nothing was placed on the tray. The taken
                         // stock unit is then given back. Otherwise lastRemoveItem is cleared, so
                         // the removal stands.
-                        if (currentSelectObject && checkNamedText)
+                        if (currentSelectObject && nothingPlaced)
                         {
                             if (khayItem)
                             {
@@ -2536,9 +2536,9 @@ public class PlayGameController : MonoBehaviour {
 				GamePublic.addGems (-GamePublic.cost_for_filling_all_ingredients);
 				List<string> activeFoods = GamePublic.activeFoodInlevel();
 				foreach (string str in activeFoods) {
-					GameObject test = GameObject.Find ("UI Root/Camera/Panel/Food/" + str);
-					if (test) {
-						FoodItemManager foodmanager = test.GetComponent<FoodItemManager> ();
+					GameObject foodObject = GameObject.Find ("UI Root/Camera/Panel/Food/" + str);
+					if (foodObject) {
+						FoodItemManager foodmanager = foodObject.GetComponent<FoodItemManager> ();
 
 						foodmanager.activeAllItem ();
 
@@ -2760,12 +2760,12 @@ public class PlayGameController : MonoBehaviour {
 	}
 	protected GameObject loadObjectToContainer(string objName)
 	{
-		GameObject gameObject = Instantiate (Resources.Load ("Prefab/" + objName, typeof(GameObject)), Vector3.zero, Quaternion.identity) as GameObject;
-		gameObject.transform.parent = objectContain.transform.parent;
-		gameObject.transform.localPosition = objectContain.transform.localPosition;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.SetActive(true);
-		return gameObject;
+		GameObject loadedObject = Instantiate (Resources.Load ("Prefab/" + objName, typeof(GameObject)), Vector3.zero, Quaternion.identity) as GameObject;
+		loadedObject.transform.parent = objectContain.transform.parent;
+		loadedObject.transform.localPosition = objectContain.transform.localPosition;
+		loadedObject.transform.localScale = Vector3.one;
+		loadedObject.SetActive(true);
+		return loadedObject;
 	}
 
 	protected IEnumerator foodHandleInFastMaker(MyCharacterController personController){
@@ -2814,20 +2814,20 @@ public class PlayGameController : MonoBehaviour {
 		obj.transform.localScale = Vector3.one;
 		obj.transform.localPosition = Vector3.zero;
 
-		GameObject imgObjest1 = obj.transform.GetChild (0).gameObject as GameObject;
+		GameObject imgObjest1 = obj.transform.GetChild (0).gameObject;
 		UITexture imageTexture1 = imgObjest1.gameObject.GetComponent<UITexture> ();
 
-		GameObject imgObjest2 = obj.transform.GetChild (1).gameObject as GameObject;
+		GameObject imgObjest2 = obj.transform.GetChild (1).gameObject;
 		UITexture imageTexture2 = imgObjest2.gameObject.GetComponent<UITexture> ();
 
-		GameObject imgObjest3 = obj.transform.GetChild (2).gameObject as GameObject;
+		GameObject imgObjest3 = obj.transform.GetChild (2).gameObject;
 		UITexture imageTexture3 = imgObjest3.gameObject.GetComponent<UITexture> ();
 
 
-		GameObject imgObjest4 = obj.transform.GetChild (3).gameObject as GameObject;
+		GameObject imgObjest4 = obj.transform.GetChild (3).gameObject;
 		UITexture imageTexture4 = imgObjest4.gameObject.GetComponent<UITexture> ();
 
-		GameObject imgObjest5 = obj.transform.GetChild (4).gameObject as GameObject;
+		GameObject imgObjest5 = obj.transform.GetChild (4).gameObject;
 		UITexture imageTexture5 = imgObjest5.gameObject.GetComponent<UITexture> ();
 		if (unlock_city == 2) {
 			
@@ -2869,8 +2869,8 @@ public class PlayGameController : MonoBehaviour {
 
 		GameObject obj = Instantiate (unlockNewCharPrefab, Vector3.one, Quaternion.identity) as GameObject;
 		GameObject panel = GameObject.Find ("Panel");
-		Texture text = Resources.Load("character/character" +charNo +"/trangthai/joyful") as Texture;
-		obj.transform.FindChild ("ClientFace").GetComponent<UITexture> ().mainTexture = text;
+		Texture faceTexture = Resources.Load("character/character" +charNo +"/trangthai/joyful") as Texture;
+		obj.transform.FindChild ("ClientFace").GetComponent<UITexture> ().mainTexture = faceTexture;
 
 		obj.transform.parent = panel.transform;
 		obj.transform.localScale = Vector3.one;
@@ -2960,7 +2960,7 @@ public class PlayGameController : MonoBehaviour {
 		}
 	}
 
-    IEnumerator delaySomething(long second, int type)
+    IEnumerator delayAddPersonRandom2(long second, int type)
     {
         yield return new WaitForSeconds(second);
         addPersonRandom2();
