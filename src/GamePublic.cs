@@ -1102,10 +1102,10 @@ public static  void showCustomRate(int indexGameover)
         {
             if (item)
             {
-                BuyContainerManager shopItemManager = item.GetComponent<BuyContainerManager>();
-                if (shopItemManager)
+                BuyContainerManager buyContainerManager = item.GetComponent<BuyContainerManager>();
+                if (buyContainerManager)
                 {
-                    shopItemManager.updateGems();
+                    buyContainerManager.updateGems();
                 }
             }
         }
@@ -1146,10 +1146,10 @@ public static  void showCustomRate(int indexGameover)
         {
             if (item)
             {
-                BuyContainerManager shopItemManager = item.GetComponent<BuyContainerManager>();
-                if (shopItemManager)
+                BuyContainerManager buyContainerManager = item.GetComponent<BuyContainerManager>();
+                if (buyContainerManager)
                 {
-                    shopItemManager.updateCoins();
+                    buyContainerManager.updateCoins();
                 }
             }
         }
@@ -1294,9 +1294,9 @@ public static  void showCustomRate(int indexGameover)
         GameObject buyContainer = GameObject.Find("UI Root/Camera/Panel/BuyContainer");
         if (buyContainer)
         {
-            BuyContainerManager shopItemMgr = buyContainer.GetComponent<BuyContainerManager>();
+            BuyContainerManager buyContainerManager = buyContainer.GetComponent<BuyContainerManager>();
 
-            shopItemMgr.updateContent();
+            buyContainerManager.updateContent();
         }
     }
 
@@ -1360,14 +1360,14 @@ public static  void showCustomRate(int indexGameover)
     /// <summary>
     /// Accumulates with no floor, per profile, under its own key apart from the tips.
     /// </summary>
-    public static void addTotalMoneyEarn(long numberTip)
+    public static void addTotalMoneyEarn(long moneyEarn)
     {
         long totalEarn = 0L;
         if (ES2.Exists(sceneObjectFile + Constants.TAG_NUMBER_MONEY_EARN + selectProfile))
         {
             totalEarn = ES2.Load<long>(sceneObjectFile + Constants.TAG_NUMBER_MONEY_EARN + selectProfile);
         }
-        totalEarn = totalEarn + numberTip;
+        totalEarn = totalEarn + moneyEarn;
         ES2.Save<long>(totalEarn, sceneObjectFile + Constants.TAG_NUMBER_MONEY_EARN + selectProfile);
 
     }
@@ -1417,8 +1417,7 @@ public static  void showCustomRate(int indexGameover)
         
         if (ES2.Exists(sceneObjectFile + "?tag=lastActiveCity-" + cityID + string.Empty + selectProfile))
         {
-            bool lastUnlock = ES2.Load<bool>(sceneObjectFile + "?tag=lastActiveCity-" + cityID + string.Empty + selectProfile); 
-            return lastUnlock;
+            return ES2.Load<bool>(sceneObjectFile + "?tag=lastActiveCity-" + cityID + string.Empty + selectProfile);
         }
 
         return false;
@@ -1568,10 +1567,10 @@ public static  void showCustomRate(int indexGameover)
     /// </summary>
     public static void settingNotification(int ID)
     {
-        AndroidNotificationBuilder notification5 = new AndroidNotificationBuilder(ID, "Cooking Scramble", getRandomMessage(), 5);
-        notification5.SetIconName("app_icon");
-        notification5.SetVibration(true);
-        AndroidNotificationManager.instance.ScheduleLocalNotification(notification5);
+        AndroidNotificationBuilder notification = new AndroidNotificationBuilder(ID, "Cooking Scramble", getRandomMessage(), 5);
+        notification.SetIconName("app_icon");
+        notification.SetVibration(true);
+        AndroidNotificationManager.instance.ScheduleLocalNotification(notification);
     }
     
     /// <summary>
@@ -1603,12 +1602,12 @@ public static  void showCustomRate(int indexGameover)
     public static void showStarterPack()
     {
         Debug.Log("show SPPPPPPPPPPPPPPPPPPPPPPPPPPPPPPPP");
-        GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/Startpacker"), Vector3.one, Quaternion.identity);
-        GameObject camera = GameObject.Find("UI Root/Camera/Panel");
-        btStage.transform.parent = camera.transform;
-        btStage.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
-        btStage.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
-        btStage.SetActive(true);
+        GameObject popup = (GameObject)Instantiate(Resources.Load("Prefab/Startpacker"), Vector3.one, Quaternion.identity);
+        GameObject mainPanel = GameObject.Find("UI Root/Camera/Panel");
+        popup.transform.parent = mainPanel.transform;
+        popup.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
+        popup.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
+        popup.SetActive(true);
     }
 	#endregion
     #region===me
@@ -1619,27 +1618,27 @@ public static  void showCustomRate(int indexGameover)
     /// </summary>
     public static void openMyRestPanel()
     {
-        GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/MyRestaurantPanel"), Vector3.zero, Quaternion.identity);
+        GameObject restaurantPanel = (GameObject)Instantiate(Resources.Load("Prefab/MyRestaurantPanel"), Vector3.zero, Quaternion.identity);
         GameObject gameOverPrefab = GameObject.Find("UI Root/Camera/Panel/Panel/GameOverPrefab(Clone)");
         if (gameOverPrefab)
         {
-            btStage.transform.parent = gameOverPrefab.transform;
+            restaurantPanel.transform.parent = gameOverPrefab.transform;
         }
         else if (GameObject.Find("UI Root/Camera/Panel/GameOverPrefab(Clone)"))
         {
-            btStage.transform.parent = GameObject.Find("UI Root/Camera/Panel/GameOverPrefab(Clone)").transform;
+            restaurantPanel.transform.parent = GameObject.Find("UI Root/Camera/Panel/GameOverPrefab(Clone)").transform;
         }
         else if (GameObject.Find("UI Root/Camera/Panel/GameWrong(Clone)"))
         {
-            btStage.transform.parent = GameObject.Find("UI Root/Camera/Panel/GameWrong(Clone)").transform;
+            restaurantPanel.transform.parent = GameObject.Find("UI Root/Camera/Panel/GameWrong(Clone)").transform;
         }
         else if (GameObject.Find("UI Root/Camera/Panel/Panel/GameWrong(Clone)"))
         {
-            btStage.transform.parent = GameObject.Find("UI Root/Camera/Panel/Panel/GameWrong(Clone)").transform;
+            restaurantPanel.transform.parent = GameObject.Find("UI Root/Camera/Panel/Panel/GameWrong(Clone)").transform;
         }
-        btStage.SetActive(true);
-        btStage.transform.localScale = Vector3.one;
-        btStage.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
+        restaurantPanel.SetActive(true);
+        restaurantPanel.transform.localScale = Vector3.one;
+        restaurantPanel.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
     }
 
     #endregion
@@ -1653,35 +1652,35 @@ public static  void showCustomRate(int indexGameover)
     {
         if (is100FreeCoin)
         {
-            GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/PopUp100Coins"), Vector3.one, Quaternion.identity);
-            GameObject camera = GameObject.Find("UI Root/Camera/Panel");
-            UIPanel _panel = btStage.transform.GetComponent<UIPanel>() as UIPanel;
+            GameObject popup = (GameObject)Instantiate(Resources.Load("Prefab/PopUp100Coins"), Vector3.one, Quaternion.identity);
+            GameObject mainPanel = GameObject.Find("UI Root/Camera/Panel");
+            UIPanel _panel = popup.transform.GetComponent<UIPanel>();
             // 999 puts this panel above the others. In NGUI a higher depth draws on top, as the
             // note above showAnPrefab says.
             _panel.depth = 999;
-            btStage.transform.parent = camera.transform;
-            btStage.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
-            btStage.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
-            btStage.GetComponent<PopUpCoinGemFree>().coins.SetActive(true);
-            btStage.GetComponent<PopUpCoinGemFree>().gem.SetActive(false);
-            btStage.GetComponent<PopUpCoinGemFree>().lbl.GetComponent<UILabel>().text = "  100 ";
-            btStage.SetActive(true);
+            popup.transform.parent = mainPanel.transform;
+            popup.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
+            popup.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
+            popup.GetComponent<PopUpCoinGemFree>().coins.SetActive(true);
+            popup.GetComponent<PopUpCoinGemFree>().gem.SetActive(false);
+            popup.GetComponent<PopUpCoinGemFree>().lbl.GetComponent<UILabel>().text = "  100 ";
+            popup.SetActive(true);
             CLICK_100_FREE_COIN =  true;
         }
         else
         {
-            GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/PopUp100Coins"), Vector3.one, Quaternion.identity);
-            GameObject camera = GameObject.Find("UI Root/Camera/Panel");
-            UIPanel _panel = btStage.transform.GetComponent<UIPanel>() as UIPanel;
+            GameObject popup = (GameObject)Instantiate(Resources.Load("Prefab/PopUp100Coins"), Vector3.one, Quaternion.identity);
+            GameObject mainPanel = GameObject.Find("UI Root/Camera/Panel");
+            UIPanel _panel = popup.transform.GetComponent<UIPanel>();
             _panel.depth = 999;
-            btStage.transform.parent = camera.transform;
-            btStage.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
-            btStage.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
-            btStage.GetComponent<PopUpCoinGemFree>().coins.SetActive(false);
-            btStage.GetComponent<PopUpCoinGemFree>().gem.SetActive(true);
-            btStage.GetComponent<PopUpCoinGemFree>().x1.SetActive(true);
-            btStage.GetComponent<PopUpCoinGemFree>().lbl.GetComponent<UILabel>().text = "   ";
-            btStage.SetActive(true);
+            popup.transform.parent = mainPanel.transform;
+            popup.transform.localPosition = new Vector3(Vector3.zero.x, Vector3.zero.y, Vector3.zero.z);
+            popup.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
+            popup.GetComponent<PopUpCoinGemFree>().coins.SetActive(false);
+            popup.GetComponent<PopUpCoinGemFree>().gem.SetActive(true);
+            popup.GetComponent<PopUpCoinGemFree>().x1.SetActive(true);
+            popup.GetComponent<PopUpCoinGemFree>().lbl.GetComponent<UILabel>().text = "   ";
+            popup.SetActive(true);
             CLICK_100_FREE_COIN = false;
 
         }
@@ -1748,21 +1747,21 @@ public static  void showCustomRate(int indexGameover)
     /// </summary>
     public static int caculatorStarInDay(int oneStar, int twoStar, int threeStar)
     {
-        long totalCoins = money_earn_per_day;
+        long moneyEarnToday = money_earn_per_day;
         int starInDay = 0;
-        if (totalCoins < oneStar)
+        if (moneyEarnToday < oneStar)
         {
             starInDay = 0;
         }
-        else if (totalCoins >= oneStar && totalCoins < twoStar)
+        else if (moneyEarnToday >= oneStar && moneyEarnToday < twoStar)
         {
             starInDay = 1;
         }
-        else if (totalCoins >= twoStar && totalCoins < threeStar)
+        else if (moneyEarnToday >= twoStar && moneyEarnToday < threeStar)
         {
             starInDay = 2;
         }
-        else if (totalCoins >= threeStar)
+        else if (moneyEarnToday >= threeStar)
         {
             starInDay = 3;
         }
@@ -1771,24 +1770,24 @@ public static  void showCustomRate(int indexGameover)
     #endregion
     public static void loadingScreen()
     {
-        GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/loadingPrefab"), Vector3.one, Quaternion.identity);
+        GameObject loadingPanel = (GameObject)Instantiate(Resources.Load("Prefab/loadingPrefab"), Vector3.one, Quaternion.identity);
         GameObject window = GameObject.Find("UI Root/Camera/Panel");
-        btStage.transform.parent = window.transform;
-        btStage.transform.localScale = Vector3.one;
-        btStage.transform.localPosition = Vector3.zero;
+        loadingPanel.transform.parent = window.transform;
+        loadingPanel.transform.localScale = Vector3.one;
+        loadingPanel.transform.localPosition = Vector3.zero;
         // 999 draws the loading screen above the other panels.
-        UIPanel _panel = btStage.transform.GetComponent<UIPanel>() as UIPanel;
+        UIPanel _panel = loadingPanel.transform.GetComponent<UIPanel>();
         _panel.depth = 999;
     }
     // dept --> nho thi nam ben duoi z-index
     public static void showAnPrefab(string name, int dept, Vector3 localScale, Vector3 position)
     {
-        GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/" + name), Vector3.one, Quaternion.identity);
+        GameObject instance = (GameObject)Instantiate(Resources.Load("Prefab/" + name), Vector3.one, Quaternion.identity);
         GameObject window = GameObject.Find("UI Root/Camera/Panel");
-        btStage.transform.parent = window.transform;
-        btStage.transform.localScale = localScale;
-        btStage.transform.localPosition = position;
-        UIPanel _panel = btStage.transform.GetComponent<UIPanel>() as UIPanel;
+        instance.transform.parent = window.transform;
+        instance.transform.localScale = localScale;
+        instance.transform.localPosition = position;
+        UIPanel _panel = instance.transform.GetComponent<UIPanel>();
         _panel.depth = dept;
     }
     /// <summary>
@@ -1797,11 +1796,11 @@ public static  void showCustomRate(int indexGameover)
     public static void playButton(GameObject panel)
     {
         GamePublic.soundClick();
-        GameObject btStage = (GameObject)Instantiate(Resources.Load("Prefab/StagePanel"), Vector3.one, Quaternion.identity);
-        btStage.GetComponent<UIPanel>().depth = 18;
-        btStage.transform.parent = panel.transform;
-        btStage.transform.localPosition = new Vector3(0f, 0f, 0f);
-        btStage.transform.localScale = new Vector3(0.95f, 0.95f, 1f);
-        btStage.SetActive(true);
+        GameObject stagePanel = (GameObject)Instantiate(Resources.Load("Prefab/StagePanel"), Vector3.one, Quaternion.identity);
+        stagePanel.GetComponent<UIPanel>().depth = 18;
+        stagePanel.transform.parent = panel.transform;
+        stagePanel.transform.localPosition = new Vector3(0f, 0f, 0f);
+        stagePanel.transform.localScale = new Vector3(0.95f, 0.95f, 1f);
+        stagePanel.SetActive(true);
     }
 }
