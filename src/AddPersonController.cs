@@ -104,11 +104,11 @@ public class AddPersonController : MonoBehaviour {
 			{
 				n = 13f;
 			}
-		float tempValue = 0;
+		float powerReduction = 0;
 		// The saved unlockPower flag for type 4 cuts every interval by 10%, so 5 s becomes 4.5 s.
 		if(ES2.Exists(GamePublic.sceneObjectFile + "?tag=unlockPower" + GamePublic.current_city + "type" + 4))
 		{
-			tempValue = 0.1f;
+			powerReduction = 0.1f;
 		}
 		if (GamePublic.current_city == 1) {
 			timeLeft = 20-n;
@@ -208,7 +208,7 @@ public class AddPersonController : MonoBehaviour {
 		}
 		// Applied after every branch, so the 10% bonus holds for all cities: 12 s with the power
 		// becomes 10.8 s.
-		timeLeft = timeLeft - timeLeft * tempValue;
+		timeLeft = timeLeft - timeLeft * powerReduction;
 
 		Debug.Log("timeLeft:" + timeLeft);
 
@@ -267,10 +267,10 @@ public class AddPersonController : MonoBehaviour {
 			n = 13f;
 		}
 
-		float tempValue = 0;
+		float powerReduction = 0;
 		if(ES2.Exists(GamePublic.sceneObjectFile + "?tag=unlockPower" + GamePublic.current_city + "type" + 4))
 		{
-			tempValue = 0.1f;
+			powerReduction = 0.1f;
 		}
 
 		// City 1 uses the per-level table in detailTimeToAddPerson rather than 20 - n, so its
@@ -371,7 +371,7 @@ public class AddPersonController : MonoBehaviour {
 		}
 		// The timer is reset before spawning. The overshoot below zero from the last frame is
 		// dropped, not carried over.
-		timeLeft = timeLeft - timeLeft * tempValue;
+		timeLeft = timeLeft - timeLeft * powerReduction;
 
 		PlayGameController playGameController = gameObject.GetComponent<PlayGameController> ();
 

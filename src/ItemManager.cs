@@ -29,16 +29,16 @@ public class ItemManager : MonoBehaviour
         {
             case "DockItem1":
                 //toi thang coffe
-                texture1 = this.gameObject.transform.GetChild(2).gameObject.GetComponent<UITexture>().mainTexture;
-                texture2 = Resources.Load("StockMenu/coffefull") as Texture;
+                textureCoffeEmpty = this.gameObject.transform.GetChild(2).gameObject.GetComponent<UITexture>().mainTexture;
+                textureCoffeFull = Resources.Load("StockMenu/coffefull") as Texture;
                 
                 coffeDrop = this.gameObject.transform.GetChild(0).GetChild(0).gameObject;
                 coffeDrop.SetActive(false);
                 break;
             case "DockItem3":
                 //toi thang coca
-                textureCoca1 = this.gameObject.transform.GetChild(2).gameObject.GetComponent<UITexture>().mainTexture;
-                textureCoca2 = Resources.Load("StockMenu/coca-full") as Texture;
+                textureCocaEmpty = this.gameObject.transform.GetChild(2).gameObject.GetComponent<UITexture>().mainTexture;
+                textureCocaFull = Resources.Load("StockMenu/coca-full") as Texture;
                 
                 cocaDrop = this.gameObject.transform.GetChild(0).GetChild(0).gameObject;
                 cocaDrop.SetActive(false);
@@ -67,15 +67,15 @@ public class ItemManager : MonoBehaviour
 	/// </summary>
 	public void updateNumitem(int num){
 		if (num > 0) {
-			AudioClip buttonClip = Resources.Load ("Sound/drink_ready", typeof(AudioClip)) as AudioClip;
-			NGUITools.PlaySound (buttonClip);
+			AudioClip readyClip = Resources.Load ("Sound/drink_ready", typeof(AudioClip)) as AudioClip;
+			NGUITools.PlaySound (readyClip);
 		}
 		numItem = num;
-		UILabel l = gameObject.transform.FindChild ("countLabel").gameObject.GetComponent<UILabel> ();
+		UILabel countLabel = gameObject.transform.FindChild ("countLabel").gameObject.GetComponent<UILabel> ();
 		// The count label is blanked whenever a bar exists, so readiness shows only through the
 		// bar.
 		if (progressBar) {
-			l.text = string.Empty;
+			countLabel.text = string.Empty;
 		}
 	}
 	public void BuyItem(){
@@ -93,12 +93,12 @@ public class ItemManager : MonoBehaviour
 			isBuy = true;
 		}
 	}
-    private Texture texture1;
-    private Texture texture2;
+    private Texture textureCoffeEmpty;
+    private Texture textureCoffeFull;
     private GameObject coffeDrop;
 
-    private Texture textureCoca1;
-    private Texture textureCoca2;
+    private Texture textureCocaEmpty;
+    private Texture textureCocaFull;
     private GameObject cocaDrop;
 	// Update is called once per frame
 	void Update ()
@@ -154,12 +154,12 @@ public class ItemManager : MonoBehaviour
                             // coffeDrop is used here without a null check, unlike in the brewing
                             // branch.
                             coffeDrop.SetActive(false);
-                            child.GetComponent<UITexture>().mainTexture = texture2;
+                            child.GetComponent<UITexture>().mainTexture = textureCoffeFull;
                             progressBar.value = 1f;
                         }
                         else
                         {
-                            child.GetComponent<UITexture>().mainTexture = texture1;
+                            child.GetComponent<UITexture>().mainTexture = textureCoffeEmpty;
                             GamePublic.remove_drink_process_bar = false;
                             progressBar.value = 0f;
                         }
@@ -173,12 +173,12 @@ public class ItemManager : MonoBehaviour
                         if (numItem > 0)
                         {
                             cocaDrop.SetActive(false);
-                            child2.GetComponent<UITexture>().mainTexture = textureCoca2;
+                            child2.GetComponent<UITexture>().mainTexture = textureCocaFull;
                             progressBar.value = 1f;
                         }
                         else
                         {
-                            child2.GetComponent<UITexture>().mainTexture = textureCoca1;
+                            child2.GetComponent<UITexture>().mainTexture = textureCocaEmpty;
                             GamePublic.remove_drink_process_bar = false;
                             progressBar.value = 0f;
                         }

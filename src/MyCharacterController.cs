@@ -334,12 +334,12 @@ public class MyCharacterController : MonoBehaviour
 
         goldLabel.transform.localPosition = new Vector3(0, -0);
 
-        TweenPosition tUp = TweenPosition.Begin(goldLabel, 0.3f, Vector3.zero);
-        tUp.AddOnFinished(onFinishAnimation);
+        TweenPosition goldTween = TweenPosition.Begin(goldLabel, 0.3f, Vector3.zero);
+        goldTween.AddOnFinished(onFinishAnimation);
         goldLabel.SetActive(true);
         // Duration is changed after Begin. The 0.8 s applies because the tween has not run yet.
-        tUp.duration = 0.8f;
-        tUp.to = new Vector3(0, 80);
+        goldTween.duration = 0.8f;
+        goldTween.to = new Vector3(0, 80);
 
         Debug.Log("TIME BONUSSS"+timeBonus);
         if (timeBonus<15)
@@ -422,7 +422,7 @@ public class MyCharacterController : MonoBehaviour
         else if (foodRequest.tag == "BatLon")
         {
             int priceSalad = 0;
-            int foodIngredientsPrice = (int)Constants.FOOD_ORI_INGREDIENT_PRICE;
+            int foodIngredientsPrice = Constants.FOOD_ORI_INGREDIENT_PRICE;
             // Each recognised ingredient child adds the base food price plus its own upgrade.
             // Children with other tags add nothing. For example, three known ingredients at a base
             // of 2 with upgrades 0, 1 and 0 give 7.
@@ -457,7 +457,7 @@ public class MyCharacterController : MonoBehaviour
             //THE REST ARE SANDWHICH
             GamePublic.addObjectMission(Constants.TAG_NUMBER_SANDWHICH_GET_SALED, 1);
             int priceSandwhich = 0;
-            int foodIngredientsPrice = (int)Constants.FOOD_ORI_INGREDIENT_PRICE;
+            int foodIngredientsPrice = Constants.FOOD_ORI_INGREDIENT_PRICE;
             foreach (Transform childItem in foodRequest.transform)
             {
 
@@ -479,11 +479,11 @@ public class MyCharacterController : MonoBehaviour
             Debug.Log("TYPE OF FOODDDDDDDDDDDDDDD:SANDHIWHCH:" + typeOfFood);
         }
 
-        TweenPosition tUp = TweenPosition.Begin(goldLabel, 0.3f, Vector3.zero);
-        tUp.AddOnFinished(onFinishAnimation);
+        TweenPosition goldTween = TweenPosition.Begin(goldLabel, 0.3f, Vector3.zero);
+        goldTween.AddOnFinished(onFinishAnimation);
         goldLabel.SetActive(true);
-        tUp.duration = 0.6f;
-        tUp.to = new Vector3(0,80);
+        goldTween.duration = 0.6f;
+        goldTween.to = new Vector3(0,80);
 
         // Tip tiers: timeBonus 0 to 15 adds 1 to the payment and shows the Tip100 label. Above 15
         // up to 32 adds nothing and shows Tip20. Above 32 there is no label.
@@ -589,13 +589,13 @@ public class MyCharacterController : MonoBehaviour
         foodRequest = null;
 
         // Removes the recipe hint ("Help") that addFoodToBubbleRequest placed in the bubble.
-        Transform tBubble = bubble.transform.FindChild("Help");
-        if (tBubble)
+        Transform helpHint = bubble.transform.FindChild("Help");
+        if (helpHint)
         {
-            GameObject bubbleBg = tBubble.gameObject;
-            if (bubbleBg)
+            GameObject helpHintObject = helpHint.gameObject;
+            if (helpHintObject)
             {
-                Destroy(bubbleBg);
+                Destroy(helpHintObject);
             }
         }
 
@@ -846,8 +846,7 @@ public class MyCharacterController : MonoBehaviour
         switch (state)
         {
             case CharacterState.CharacterWaiting:
-                UI2DSprite characterSprite1 = characterTexture.GetComponent<UI2DSprite>();
-                characterSprite1.depth = 21;
+                characterTexture.GetComponent<UI2DSprite>().depth = 21;
                 
                 timeLeft = GamePublic.character_waiting_time;
                 characterSprite.sprite2D = Resources.Load("character/character" + characterIndex + "/trangthai/1-binhthuong/1", typeof(Sprite)) as Sprite;
@@ -953,11 +952,11 @@ public class MyCharacterController : MonoBehaviour
                         addFoodToBubbleRequest(false);
                         // This value is replaced by the assignment just below, which sets the span
                         // used by the happy bar from here on.
-                        totalWaitingTime = (int)GamePublic.character_readmenu_time + (int)GamePublic.character_waiting_timeFood + (int)GamePublic.character_angry1_time + (int)GamePublic.character_angry2_time;
+                        totalWaitingTime = GamePublic.character_readmenu_time + GamePublic.character_waiting_timeFood + GamePublic.character_angry1_time + GamePublic.character_angry2_time;
 
                         settingUpHappyBar();
                     }
-                    totalWaitingTime = (int)GamePublic.character_waiting_timeFood + (int)GamePublic.character_angry1_time + (int)GamePublic.character_angry2_time;
+                    totalWaitingTime = GamePublic.character_waiting_timeFood + GamePublic.character_angry1_time + GamePublic.character_angry2_time;
 
                     // Refills the bar to full each time Waiting1 is entered.
                     settingUpHappyBar();
@@ -1273,8 +1272,8 @@ public class MyCharacterController : MonoBehaviour
         foodRequest.SetActive(true);
         foodRequest.transform.localPosition = new Vector3(-125, -160, 0);
 
-        UIWidget bigBowlWidget = foodRequest.GetComponent<UIWidget>();
-        bigBowlWidget.depth = 25;
+        UIWidget foodWidget = foodRequest.GetComponent<UIWidget>();
+        foodWidget.depth = 25;
 
         // The "Help" name lets removeFoodRequest find and remove the hint.
         GameObject tutorialItem = null;
