@@ -117,7 +117,7 @@ public class BuyContainerManager : MonoBehaviour {
 				while (lerpTime < duration)
 				{
 						lerpTime += Time.deltaTime; 
-						Coins = (int)Mathf.Abs(Mathf.Lerp((float)Coins, endValue, lerpTime / duration));
+						Coins = (int)Mathf.Abs(Mathf.Lerp(Coins, endValue, lerpTime / duration));
 						coinsLabel.text = Coins.ToString ();
 						yield return null;
 				}
@@ -129,7 +129,7 @@ public class BuyContainerManager : MonoBehaviour {
 				while (lerpTime < duration)
 				{
 						lerpTime += Time.deltaTime; 
-						Gems = (int)Mathf.Abs(Mathf.Lerp((float)Gems, endValue, lerpTime / duration));
+						Gems = (int)Mathf.Abs(Mathf.Lerp(Gems, endValue, lerpTime / duration));
 						gemsLabel.text = Gems.ToString ();
 						yield return null;
 				}

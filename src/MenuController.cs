@@ -31,9 +31,9 @@ public class MenuController : MonoBehaviour {
 
 		// Runs before the scene objects are looked up and hidden.
 		Application.targetFrameRate = 60;
-		GameObject gb = GameObject.Find ("restore");
-		if (gb) {
-			gb.SetActive(false);
+		GameObject restoreButton = GameObject.Find ("restore");
+		if (restoreButton) {
+			restoreButton.SetActive(false);
 		}
 		// GameObject.Find only returns active objects, so these buttons must still be active when
 		// this runs.
@@ -152,8 +152,7 @@ public class MenuController : MonoBehaviour {
 		
 		GameObject bc = GameObject.Find ("BuyContainer");
 		if (bc) {
-			BuyContainerManager bcm = bc.GetComponent<BuyContainerManager>();
-			bcm.updateContent();
+			bc.GetComponent<BuyContainerManager>().updateContent();
 		}
 		// Loads an ad before leaving the menu; the interstitial was already started and loaded at
 		// the top of Start.
@@ -200,10 +199,10 @@ public class MenuController : MonoBehaviour {
 		{
 			
 			GameObject resetScenePanel = Instantiate(Resources.Load("Prefab/ResetMenu"), Vector3.zero, Quaternion.identity) as GameObject;
-			GameObject gb1 = GameObject.Find ("UI Root/Camera/Panel");
+			GameObject parentPanel = GameObject.Find ("UI Root/Camera/Panel");
 			// The panel is placed under the UI camera panel, then reset to unit scale at the
 			// origin so NGUI lays it out correctly.
-			resetScenePanel.transform.parent = gb1.transform;
+			resetScenePanel.transform.parent = parentPanel.transform;
 			resetScenePanel.SetActive(true);
 			resetScenePanel.transform.localScale = Vector3.one;
 			resetScenePanel.transform.localPosition = Vector3.zero;

@@ -218,7 +218,7 @@ public class WashingController : MonoBehaviour
 		    return;
 	    }
 	    // Ten coins are awarded per cleaned dish.
-	    GamePublic.addCoins((long)(this.currentQuest * 10));
+	    GamePublic.addCoins(this.currentQuest * 10);
 	    GameObject gameOverPopup = UnityEngine.Object.Instantiate(Resources.Load("Prefab/GameOverPrefab"), Vector3.one, Quaternion.identity) as GameObject;
 	    GameObject gameOverParent = GameObject.Find("Panel");
 	    gameOverPopup.transform.parent = gameOverParent.transform;
@@ -537,16 +537,14 @@ public class WashingController : MonoBehaviour
             {
                 // The ray origin puts the dragged object under the touch point on the UI camera.
                 Ray ray = UICamera.currentCamera.ScreenPointToRay(UICamera.lastEventPosition);
-                Vector3 vec = ray.origin;
-                currentSelectObject.transform.position = vec;
+                currentSelectObject.transform.position = ray.origin;
                 if (washObject && currentSelectObject.name == "washtool" && !completeWashObject)
                 {
                     Debug.Log("deltaTrans:" + r.deltaTranslation);
 
                     // Scrubbing progress is the sum of absolute x and y pan deltas. For example, a
                     // delta of (3, -4) adds 7 toward GamePublic.totalWashDistance.
-                    float temp = Mathf.Abs(r.deltaTranslation.y) + Mathf.Abs(r.deltaTranslation.x);
-                    washDistance += temp;
+                    washDistance += Mathf.Abs(r.deltaTranslation.y) + Mathf.Abs(r.deltaTranslation.x);
                     Debug.Log("washDistance:" + washDistance);
 
                     if (washDistance >= GamePublic.totalWashDistance)
@@ -584,8 +582,7 @@ public class WashingController : MonoBehaviour
                         washObject.transform.localScale = new Vector3(1.1f, 1.1f, 1.2f);
                         washObject.SetActive(true);
                         washObject.transform.localPosition = new Vector3(0, 75f, 0);
-                        UITexture texture = washObject.GetComponent<UITexture>();
-                        texture.depth = 55;
+                        washObject.GetComponent<UITexture>().depth = 55;
                         washObject.name = woName;
 
                         // Progress is reset so the next dirty dish starts scrubbing from zero.
@@ -613,7 +610,7 @@ public class WashingController : MonoBehaviour
             if (completeWashObject && IsInRect(NGUIObjectToRect(containerComplete), UICamera.lastEventPosition) )
             {
 
-                GameObject co = null;
+                GameObject container = null;
                 string name = string.Empty;
 
                 switch (washObject.name)
@@ -621,7 +618,7 @@ public class WashingController : MonoBehaviour
                     case "Diasach":
                         {
                             name = "Diasach";
-                            co = DiaContainer;
+                            container = DiaContainer;
                             break;
                         }
                     case "Batto-sach":
@@ -636,7 +633,7 @@ public class WashingController : MonoBehaviour
                             {
                                 name = washObject.name;
                             }
-                            co = BattoContainer;
+                            container = BattoContainer;
                             break;
                         }
                     case "Batnho-sach":
@@ -649,17 +646,17 @@ public class WashingController : MonoBehaviour
                             {
                                 name = washObject.name;
                             }
-                            co = BatnhoContainer;
+                            container = BatnhoContainer;
                             break;
                         }
                 }
 
                 NGUITools.PlaySound(soundTap);
 
-                GameObject tempUT = Instantiate((Resources.Load("Prefab/" + name) as GameObject), Vector3.one, Quaternion.identity) as GameObject;
-                tempUT.transform.parent = co.transform;
-                tempUT.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
-                tempUT.SetActive(true);
+                GameObject placedDish = Instantiate((Resources.Load("Prefab/" + name) as GameObject), Vector3.one, Quaternion.identity) as GameObject;
+                placedDish.transform.parent = container.transform;
+                placedDish.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+                placedDish.SetActive(true);
 
                 switch (washObject.name)
                 {
@@ -667,32 +664,32 @@ public class WashingController : MonoBehaviour
                         {
                             // The new dish is already parented, so childCount includes it. For
                             // example, the third plate sits at y = 30.
-                            tempUT.transform.localPosition = new Vector3(0, 10* co.transform.childCount, 0f);
+                            placedDish.transform.localPosition = new Vector3(0, 10* container.transform.childCount, 0f);
                             break;
                         }
                     case "Batto-sach":
                         {
-                            if (co.transform.childCount == 1)
+                            if (container.transform.childCount == 1)
                             {
-                                tempUT.transform.localPosition = new Vector3(0, 5f, 0);
+                                placedDish.transform.localPosition = new Vector3(0, 5f, 0);
                             }
                             else
                             {
                                 // Bowls after the first step up by 15 per child. For example, the
                                 // second bowl sits at y = 30.
-                                tempUT.transform.localPosition = new Vector3(0, 15 * co.transform.childCount, 0f);
+                                placedDish.transform.localPosition = new Vector3(0, 15 * container.transform.childCount, 0f);
                             }
                             break;
                         }
                     case "Batnho-sach":
                         {
-                            if (co.transform.childCount == 1)
+                            if (container.transform.childCount == 1)
                             {
-                                tempUT.transform.localPosition = new Vector3(0, 8f, 0);
+                                placedDish.transform.localPosition = new Vector3(0, 8f, 0);
                             }
                             else
                             {
-                                tempUT.transform.localPosition = new Vector3(0, 15 * co.transform.childCount, 0f);
+                                placedDish.transform.localPosition = new Vector3(0, 15 * container.transform.childCount, 0f);
                             }
                             break;
                         }
@@ -700,10 +697,9 @@ public class WashingController : MonoBehaviour
 
                 completeWashObject = false;
 
-                UITexture tempObject = tempUT.GetComponent<UITexture>();
                 // Depth rises with stack size, so each newly placed dish draws above the ones
                 // under it. For example, the third child gets depth 33.
-                tempObject.depth = 30 + co.transform.childCount;
+                placedDish.GetComponent<UITexture>().depth = 30 + container.transform.childCount;
 
                 voinuoc_normal.SetActive(true);
                 voinuoc_wash.SetActive(false);
@@ -782,8 +778,8 @@ public class WashingController : MonoBehaviour
     {
         Camera cam = NGUITools.FindCameraForLayer(go.layer);
         Bounds bounds = NGUIMath.CalculateAbsoluteWidgetBounds(go.transform);
-        Vector3 worldDown = cam.WorldToScreenPoint(bounds.min);
-        Vector3 worldUp = cam.WorldToScreenPoint(bounds.max);
-        return new Rect(worldDown.x, worldDown.y, worldUp.x - worldDown.x, worldUp.y - worldDown.y);
+        Vector3 screenMin = cam.WorldToScreenPoint(bounds.min);
+        Vector3 screenMax = cam.WorldToScreenPoint(bounds.max);
+        return new Rect(screenMin.x, screenMin.y, screenMax.x - screenMin.x, screenMax.y - screenMin.y);
     }
 }
