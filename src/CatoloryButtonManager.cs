@@ -18,10 +18,10 @@ public class CatoloryButtonManager : MonoBehaviour {
 	public void disableSelect()
 	{
 		isSelectButton = false;
-		GameObject nActive = nomal.transform.gameObject;
-				nActive.SetActive (true);
-				GameObject seActive = select.transform.gameObject;
-				seActive.SetActive (false);
+		GameObject normalObject = nomal.transform.gameObject;
+				normalObject.SetActive (true);
+				GameObject selectObject = select.transform.gameObject;
+				selectObject.SetActive (false);
 	}
 	/// <summary>
 	/// Deselects every tagged category button, then marks this one and sets the category from the
@@ -67,10 +67,10 @@ public class CatoloryButtonManager : MonoBehaviour {
 								mrpc.showGridItems (Name);
 
 								  
-								GameObject disableOffButton = cButton.GetComponent<CatoloryButtonManager>().nomal.transform.gameObject;
-					disableOffButton.SetActive(false);
-					GameObject disableOnButton = cButton.GetComponent<CatoloryButtonManager>().select.transform.gameObject;
-					disableOnButton.SetActive(true);
+								GameObject offButton = cButton.GetComponent<CatoloryButtonManager>().nomal.transform.gameObject;
+					offButton.SetActive(false);
+					GameObject onButton = cButton.GetComponent<CatoloryButtonManager>().select.transform.gameObject;
+					onButton.SetActive(true);
 						}
 				} 
 		}
@@ -82,10 +82,10 @@ public class CatoloryButtonManager : MonoBehaviour {
 				string Name = cButton.name.Substring(0, cButton.name.Length - 6);
 						if (cButton.GetComponent<CatoloryButtonManager> ().isSelectButton) {
 								mrpc.showUpGridItems (Name);
-								GameObject disableOffButton = cButton.GetComponent<CatoloryButtonManager>().nomal.transform.gameObject;
-								disableOffButton.SetActive(false);
-								GameObject disableOnButton = cButton.GetComponent<CatoloryButtonManager>().select.transform.gameObject;
-								disableOnButton.SetActive(true);
+								GameObject offButton = cButton.GetComponent<CatoloryButtonManager>().nomal.transform.gameObject;
+								offButton.SetActive(false);
+								GameObject onButton = cButton.GetComponent<CatoloryButtonManager>().select.transform.gameObject;
+								onButton.SetActive(true);
 						}
 		}
 	}

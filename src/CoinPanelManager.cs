@@ -44,14 +44,14 @@ public class CoinPanelManager : MonoBehaviour
 			Destroy (playgameController.helpObject);
 		}
 
-		GameObject coin_panel = Instantiate(Resources.Load ("Prefab/Mission5"), Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject mission_panel = Instantiate(Resources.Load ("Prefab/Mission5"), Vector3.zero, Quaternion.identity) as GameObject;
 		GameObject panel = GameObject.Find ("UI Root/Camera/Panel");
 		// Parenting first makes the scale and position below local to this panel. The mission and
 		// coin panels share the 0.9 scale and the (-5, -35) offset.
-		coin_panel.transform.parent = panel.transform;
-		coin_panel.SetActive(true);
-		coin_panel.transform.localScale = new Vector3(.9f,.9f,1);
-		coin_panel.transform.localPosition = new Vector2(-5f,-35f);
+		mission_panel.transform.parent = panel.transform;
+		mission_panel.SetActive(true);
+		mission_panel.transform.localScale = new Vector3(.9f,.9f,1);
+		mission_panel.transform.localPosition = new Vector2(-5f,-35f);
 	}
 
     public void showCoin()

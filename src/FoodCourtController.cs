@@ -93,8 +93,8 @@ public class FoodCourtController : MonoBehaviour {
 		int currentIngredient=0;
 		string [] food = GamePublic.bakeryFomula2().ToArray();
 		foreach(string child in food){
-			int a1 = GamePublic.getUpgradeFor(Constants.FOOD_INGREDIENT,child);
-			currentIngredient += a1;
+			int upgradeLevel = GamePublic.getUpgradeFor(Constants.FOOD_INGREDIENT,child);
+			currentIngredient += upgradeLevel;
 			totalIngredient +=4;
 		}
 
@@ -103,8 +103,8 @@ public class FoodCourtController : MonoBehaviour {
 		int currentIngredientDrink=0;
 		string [] drink = GamePublic.getDrinkAll().ToArray();
 		foreach(string child in drink){
-			int a1 = GamePublic.getUpgradeFor(Constants.FOOD_INGREDIENT,child);
-			currentIngredientDrink += a1;
+			int upgradeLevel = GamePublic.getUpgradeFor(Constants.FOOD_INGREDIENT,child);
+			currentIngredientDrink += upgradeLevel;
 			totalIngredientDrink +=4;
 		}
 
@@ -130,13 +130,13 @@ public class FoodCourtController : MonoBehaviour {
 
 	public void openMission(){
 		GamePublic.soundClick();  
-        GameObject powerPanel = Instantiate(Resources.Load("Prefab/Mission"),Vector3.zero,Quaternion.identity) as GameObject;
+        GameObject missionPanel = Instantiate(Resources.Load("Prefab/Mission"),Vector3.zero,Quaternion.identity) as GameObject;
 		GameObject Panel = GameObject.Find("UI Root/Camera/Panel") ;
-		powerPanel.GetComponent<UIPanel>().depth = 18;
-        powerPanel.transform.parent = Panel.transform;
-		powerPanel.SetActive(true);
-		powerPanel.transform.localScale = new Vector3(0.9f,0.9f,1);
-		powerPanel.transform.localPosition = new Vector3(0f,0f);
+		missionPanel.GetComponent<UIPanel>().depth = 18;
+        missionPanel.transform.parent = Panel.transform;
+		missionPanel.SetActive(true);
+		missionPanel.transform.localScale = new Vector3(0.9f,0.9f,1);
+		missionPanel.transform.localPosition = new Vector3(0f,0f);
 	}
 
 	public void openShopPanel()
@@ -186,13 +186,13 @@ public class FoodCourtController : MonoBehaviour {
 	public void Shopnew()
 	{
 		GamePublic.soundClick();  
-        GameObject powerPanel = Instantiate(Resources.Load("Prefab/Shopnew"),Vector3.zero,Quaternion.identity) as GameObject;
+        GameObject shopPanel = Instantiate(Resources.Load("Prefab/Shopnew"),Vector3.zero,Quaternion.identity) as GameObject;
 		GameObject Panel = GameObject.Find("UI Root/Camera/Panel") ;
-        powerPanel.transform.parent = Panel.transform;
-		powerPanel.SetActive(true);
-		powerPanel.transform.localScale = new Vector3(0.93f,0.93f,1);
+        shopPanel.transform.parent = Panel.transform;
+		shopPanel.SetActive(true);
+		shopPanel.transform.localScale = new Vector3(0.93f,0.93f,1);
 		
-		powerPanel.transform.localPosition = new Vector3(0f,0f);
+		shopPanel.transform.localPosition = new Vector3(0f,0f);
 	}
 
 	public void closeButton(){

@@ -22,18 +22,18 @@ public class GemsPanelManager : MonoBehaviour {
 						world.shopTutorial2.SetActive(false);
 					
 				}
-            GameObject powerPanel = Instantiate(Resources.Load("Prefab/GemPanel"),Vector3.zero,Quaternion.identity) as GameObject;
+            GameObject gemPanel = Instantiate(Resources.Load("Prefab/GemPanel"),Vector3.zero,Quaternion.identity) as GameObject;
 			GameObject Panel = GameObject.Find("UI Root/Camera/Panel") ;
-            powerPanel.transform.parent = Panel.transform;
-			powerPanel.SetActive(true);
-			powerPanel.transform.localScale = new Vector3(0.9f,0.9f,1);
-			powerPanel.transform.localPosition = new Vector2(-5f,-35f);
+            gemPanel.transform.parent = Panel.transform;
+			gemPanel.SetActive(true);
+			gemPanel.transform.localScale = new Vector3(0.9f,0.9f,1);
+			gemPanel.transform.localPosition = new Vector2(-5f,-35f);
 			
 
 			if(!GamePublic.isShopHelp){
-                 powerPanel.transform.GetChild(0).gameObject.SetActive(false);
+                 gemPanel.transform.GetChild(0).gameObject.SetActive(false);
 			}else{
-				 powerPanel.transform.GetChild(0).gameObject.SetActive(true);
+				 gemPanel.transform.GetChild(0).gameObject.SetActive(true);
 			}
 	}
 

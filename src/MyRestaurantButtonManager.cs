@@ -19,8 +19,8 @@ public class MyRestaurantButtonManager : MonoBehaviour
 		// Adds the restaurant panel under the UI camera panel; the scale and position reset keep
 		// it centred at normal size.
 		GameObject myRestaurant = (GameObject)Instantiate (Resources.Load ("Prefab/MyRestaurantPanel"), Vector3.zero, Quaternion.identity);
-		GameObject gb1 = GameObject.Find ("UI Root/Camera/Panel");
-		myRestaurant.transform.parent = gb1.transform;
+		GameObject panel = GameObject.Find ("UI Root/Camera/Panel");
+		myRestaurant.transform.parent = panel.transform;
 		myRestaurant.SetActive (true);
 		myRestaurant.transform.localScale = Vector3.one;
 		myRestaurant.transform.localPosition = Vector3.zero;

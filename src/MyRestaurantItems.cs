@@ -92,9 +92,9 @@ public class MyRestaurantItems : MonoBehaviour
 
 		//trong trường hợp là bàn có cả màu và bộ sưu tập!
 		if (imageName.Contains("tb")) {
-			string[] ctString = imageName.Split ('_');
-			tableName = ctString[0];
-			typeOfItem = ctString[1].Substring (0, ctString[1].Length - 1);
+			string[] nameParts = imageName.Split ('_');
+			tableName = nameParts[0];
+			typeOfItem = nameParts[1].Substring (0, nameParts[1].Length - 1);
 		}
 
 
