@@ -95,7 +95,7 @@ public class ConfirmPopupControler : MonoBehaviour {
 
 				// The price is charged by adding its negative. For example, an upgradeItem of 300
 				// with 1000 coins leaves 700.
-				GamePublic.addCoins ((long)-(GamePublic.upgradeItem));
+				GamePublic.addCoins (-GamePublic.upgradeItem);
 
 				// Saves the next level under a tag per upgrade type. For example, type 2 at level
 				// 3 writes 4 under "currentupdatelv2".
@@ -120,7 +120,7 @@ public class ConfirmPopupControler : MonoBehaviour {
 					(AudioClip)Resources.Load ("Sound/coin_purchase_upgrade", typeof(AudioClip));
 				NGUITools.PlaySound (purchase);
 
-				GamePublic.addGems ((long)-(GamePublic.upgradeItem));
+				GamePublic.addGems (-GamePublic.upgradeItem);
 
 				ES2.Save (GamePublic.cityUpgradeItem + 1, GamePublic.sceneObjectFile + "?tag=currentupdatelv" + GamePublic.typeUpgradeItem); 
 

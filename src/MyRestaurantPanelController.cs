@@ -42,7 +42,7 @@ public class MyRestaurantPanelController : MonoBehaviour
 			{
 				if (GamePublic.getCoins() >= item.price)
 				{
-					GamePublic.addCoins((long)-item.price);
+					GamePublic.addCoins(-item.price);
 					item.buyItem();
 				}
 				else
